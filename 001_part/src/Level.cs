@@ -84,7 +84,7 @@ public partial class Level : MonoBehaviour {
 	/// Resting height of a standing pin's centre of mass; a pin counts as down once its centre is
 	/// more than 0.2 above or below this.
 	/// </summary>
-	float centerOfGravity;
+	public float centerOfGravity;
 	
 	bool isStrikeBegin = false;
 	bool cameraReset = false;
@@ -570,7 +570,7 @@ public partial class Level : MonoBehaviour {
 	/// single play, 2 and 3 one AI game won or lost, 4 and 5 player one or two won, 6 draw.
 	/// </summary>
 	public void LevelEnded(){
-		totalScore = (int)(GetComponent(typeof(LevelScore)) as LevelScore).totalScore;
+		totalScore = (int)LevelScore.totalScore;
 		if (isSinglePlayer == true){
 			if (totalScore >= goalScore){			
 				showResult = 3.0f;
@@ -600,7 +600,7 @@ public partial class Level : MonoBehaviour {
 			}
 		}else{
 			if (isAIUsed == false){
-				totalScore2 = (int)(GetComponent(typeof(Player2Score)) as Player2Score).totalScore;
+				totalScore2 = (int)Player2Score.totalScore;
 				if (totalScore > totalScore2){
 					resultType = 4;
 				}else if (totalScore < totalScore2){
@@ -621,7 +621,7 @@ public partial class Level : MonoBehaviour {
 			}else{
 				// Against the computer a match is best of three: the first to two won games ends
 				// it.
-				totalScore2 = (int)(GetComponent(typeof(Player2Score)) as Player2Score).totalScore;
+				totalScore2 = (int)Player2Score.totalScore;
 				if (totalScore > totalScore2){
 					playerWin++;
 					if (playerWin == 2){

@@ -69,7 +69,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 	{
 		// Keeps the Level's array itself, so the pin y values written later change the Level's
 		// data.
-		vecArray = ((UnityEngine.Vector3[])(((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).vec3Array ));
+		vecArray = ((UnityEngine.Vector3[])(Level.vec3Array ));
 		this.single = ((bool) Game.isSingle );
 		// Starts disabled, so Update and OnGUI run only while ShowBonus has the panel open.
 		enabled = false;
@@ -167,7 +167,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		// to Player2Bonuses and these static lists are never touched.
 		if (!this.single)
 		{
-			who = global::System.Convert.ToInt32(((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).whosPlaying );
+			who = global::System.Convert.ToInt32(Level.whosPlaying );
 			if (who == 1)
 			{
 				bool b;

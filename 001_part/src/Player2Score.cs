@@ -15,9 +15,9 @@ public class Player2Score : MonoBehaviour {
 	public Font smallFont;											//小分计数器的字体
 	bool isCurrentPlay;
 	public void Start () {
-		scoreArray=(int [])((Level)GetComponent(typeof(Level))).score2Array;
-		strikeArray=(int [])((Level)GetComponent(typeof(Level))).strike2Array;
-		isCurrentPlay=(((Level)GetComponent(typeof(Level))).whosPlaying==1);
+		scoreArray=(int [])Level.score2Array;
+		strikeArray=(int [])Level.strike2Array;
+		isCurrentPlay=(Level.whosPlaying==1);
 		scoreOffset=new Vector2(11,0);
 		totalScore=0;
 		for(var i=0;i<=20;i++){										//初始化记录盒数据记录盒 储存数据阵列
@@ -27,10 +27,10 @@ public class Player2Score : MonoBehaviour {
 	}
 	
 	public void Reset () {
-		scoreArray=(int [])((Level)GetComponent(typeof(Level))).score2Array;
-		strikeArray=(int[])((Level)GetComponent(typeof(Level))).strike2Array;
-		totalScore=(int)((Level)GetComponent(typeof(Level))).totalScore2;
-		gameIndex=(int)((Level)GetComponent(typeof(Level))).gameIndex;
+		scoreArray=(int [])Level.score2Array;
+		strikeArray=(int[])Level.strike2Array;
+		totalScore=(int)Level.totalScore2;
+		gameIndex=(int)Level.gameIndex;
 		index=-1;
 		
 		for(var i=0;i<=20;i++){
