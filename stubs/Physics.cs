@@ -164,7 +164,7 @@ namespace UnityEngine
 				{
 					if (b == a || b.collider == null || b.collider.isTrigger || !Overlap(a.collider, b.collider)) continue;
 					Vector3 direction = (b.transform.position - a.transform.position).normalized;
-					if (Vector3.Dot(b.velocity, direction) >= speed - 0.01f) continue;
+					if (Vector3.Dot(a.velocity, direction) <= 0 || Vector3.Dot(b.velocity, direction) >= speed - 0.01f) continue;
 					b.velocity = direction * speed;
 					b.sleeping = false;
 					Tip(b, direction);

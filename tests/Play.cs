@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the example in a fresh working directory, driven by the commands a user types.
+/// The game keeps its state in statics, so runs go one at a time.
+/// </summary>
+public sealed class Play : IDisposable
+{
+	public readonly StringWriter Output = new StringWriter();
+	public readonly string Folder;
+	readonly string previous = Directory.GetCurrentDirectory();
+
+	public Play(string folder = null)
+	{
+		Folder = folder ?? Directory.CreateTempSubdirectory("bowling").FullName;
+		Directory.SetCurrentDirectory(Folder);
+		Game.isStarting = true;
+		UnityEngine.Random.seed = 1;
+		Host.Start(Output);
+	}
+
+	public bool Do(string command) { return Host.Execute(command, Output); }
+	public void Wait(double seconds) { Do("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+
+	/// <summary>The first enabled control of the last frame with this text or background.</summary>
+	public GUIControl Find(string label)
+	{
+		return GUI.Controls.FirstOrDefault(c => !c.disabled && (c.text == label || c.background == label));
+	}
+
+	public bool Shows(string label) { return Find(label) != null; }
+
+	public void Click(string label, int index = 0)
+	{
+		GUIControl c = GUI.Controls.Where(x => !x.disabled && (x.text == label || x.background == label)).ElementAt(index);
+		Do("click " + (c.rect.x + c.rect.width / 2) + " " + (c.rect.y + c.rect.height / 2));
+		Wait(0.02);
+	}
+
+	/// <summary>Sets off a straight throw from where the ball stands; 0.7 s of power sweep is full power.</summary>
+	public void Throw(double power = 0.7)
+	{
+		Do("click 400 300");
+		Do("click 400 300");
+		Wait(power);
+		Do("click 400 300");
+	}
+
+	/// <summary>
+	/// Waits until the ball can be thrown, passing on any bonus offered; false if a dialog or
+	/// the other side's turn holds the lane for a minute.
+	/// </summary>
+	public bool Ready()
+	{
+		for (int i = 0; i < 120; i++)
+		{
+			if (Shows("laternormal")) Click("laternormal");
+			else if (Shows("imageLeft")) return true;
+			else Wait(0.5);
+		}
+		return false;
+	}
+
+	/// <summary>Bowls straight throws until the game stops offering them.</summary>
+	public int Bowl(int rolls = 30)
+	{
+		int thrown = 0;
+		for (; thrown < rolls && Ready(); thrown++) Throw();
+		return thrown;
+	}
+
+	public void Dispose() { Directory.SetCurrentDirectory(previous); }
+}
