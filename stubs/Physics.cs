@@ -131,7 +131,10 @@ namespace UnityEngine
 			return best;
 		}
 
-		/// <summary>One step of fixedDeltaTime: move, land, push and trigger.</summary>
+		/// <summary>
+		/// One step of fixedDeltaTime: move, land, push and trigger. A body pushes only bodies no
+		/// heavier than itself.
+		/// </summary>
 		internal static void Step()
 		{
 			float dt = Time.fixedDeltaTime;
@@ -162,7 +165,7 @@ namespace UnityEngine
 				if (a.sleeping || speed < 0.01f || a.collider == null || a.collider.isTrigger) continue;
 				foreach (Rigidbody b in bodies)
 				{
-					if (b == a || b.collider == null || b.collider.isTrigger || !Overlap(a.collider, b.collider)) continue;
+					if (b == a || b.mass > a.mass || b.collider == null || b.collider.isTrigger || !Overlap(a.collider, b.collider)) continue;
 					Vector3 direction = (b.transform.position - a.transform.position).normalized;
 					if (Vector3.Dot(a.velocity, direction) <= 0 || Vector3.Dot(b.velocity, direction) >= speed - 0.01f) continue;
 					b.velocity = direction * speed;

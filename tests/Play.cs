@@ -38,7 +38,8 @@ public sealed class Play : IDisposable
 
 	public void Click(string label, int index = 0)
 	{
-		GUIControl c = GUI.Controls.Where(x => !x.disabled && (x.text == label || x.background == label)).ElementAt(index);
+		GUIControl c = GUI.Controls.Where(x => !x.disabled && x.kind != "Box" && x.kind != "Label" && x.kind != "Group" && x.kind != "Window"
+			&& (x.text == label || x.background == label)).ElementAt(index);
 		Do("click " + (c.rect.x + c.rect.width / 2) + " " + (c.rect.y + c.rect.height / 2));
 		Wait(0.02);
 	}
@@ -53,25 +54,28 @@ public sealed class Play : IDisposable
 	}
 
 	/// <summary>
-	/// Waits until the ball can be thrown, passing on any bonus offered; false if a dialog or
-	/// the other side's turn holds the lane for a minute.
+	/// Waits until the ball can be thrown, taking the first bonus offered (or passing when
+	/// useBonuses is off); false if a dialog or the other side's turn holds the lane for a minute.
 	/// </summary>
-	public bool Ready()
+	public bool Ready(bool useBonuses = false)
 	{
+		Do("move 400 300");
 		for (int i = 0; i < 120; i++)
 		{
-			if (Shows("laternormal")) Click("laternormal");
-			else if (Shows("imageLeft")) return true;
+			GUIControl icon = GUI.Controls.FirstOrDefault(c => c.kind == "Button" && !c.disabled && c.background != null && c.background.StartsWith("bonusesIcons"));
+			if (useBonuses && icon != null) { Click(icon.background); Wait(2); }
+			else if (GUI.Controls.Any(c => c.kind == "Button" && c.background == "laternormal")) Click("laternormal");
+			else if (Shows("imageLeft") && !(Level.isAIUsed && Level.whosPlaying == 1)) return true;
 			else Wait(0.5);
 		}
 		return false;
 	}
 
 	/// <summary>Bowls straight throws until the game stops offering them.</summary>
-	public int Bowl(int rolls = 30)
+	public int Bowl(int rolls = 30, bool useBonuses = false)
 	{
 		int thrown = 0;
-		for (; thrown < rolls && Ready(); thrown++) Throw();
+		for (; thrown < rolls && Ready(useBonuses); thrown++) Throw();
 		return thrown;
 	}
 

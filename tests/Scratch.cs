@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -11,17 +14,24 @@ public class Scratch
 	[Fact]
 	public void Explore()
 	{
+		for (int seed = 1; seed < 4; seed++)
+		{
 		using Play p = new Play();
+		UnityEngine.Random.seed = seed;
 		p.Wait(3.1);
-		p.Click("singlePlayerNormal");
+		p.Click("vscNormal");
 		p.Click("textarea");
 		p.Do("type Alice");
 		p.Click("OK");
 		p.Click("OK");
-		p.Wait(0.5);
-		log.WriteLine("rolls " + p.Bowl());
-		p.Do("show");
-		log.WriteLine(p.Output.ToString());
-		log.WriteLine(File.ReadAllText("bowling.sav"));
+		string s = "seed " + seed;
+		for (int game = 0; game < 3 && !p.Shows("Try Again"); game++)
+		{
+			p.Bowl(30, true);
+			s += " " + LevelScore.totalScore + ":" + Player2Score.totalScore;
+			if (p.Shows("Continue")) { p.Click("Continue"); s += " C"; }
+		}
+		log.WriteLine(s + " " + Game.players[0].sceneUnlock + " " + Time.time);
+		}
 	}
 }
