@@ -25,6 +25,31 @@ public sealed class Play : IDisposable
 		Host.Start(Output);
 	}
 
+	public const string TimerFile = "c:\\Windows\\msTimer.mystone";
+
+	/// <summary>A working directory whose save file holds what setup puts in Game.</summary>
+	public static string Saved(Action setup)
+	{
+		string folder = Directory.CreateTempSubdirectory("bowling").FullName;
+		string previous = Directory.GetCurrentDirectory();
+		Directory.SetCurrentDirectory(folder);
+		Game.ReadData();
+		setup();
+		Game.WriteData();
+		Directory.SetCurrentDirectory(previous);
+		return folder;
+	}
+
+	/// <summary>Profiles with level and scene unlocks, the first one current.</summary>
+	public static string Profiles(int ballUnlock, int sceneUnlock, params string[] names)
+	{
+		return Saved(() =>
+		{
+			foreach (string name in names) Game.AddPlayer(name, 3, 10);
+			foreach (Game.Profile profile in Game.players) { profile.ballUnlock = ballUnlock; profile.sceneUnlock = sceneUnlock; }
+		});
+	}
+
 	public bool Do(string command) { return Host.Execute(command, Output); }
 	public void Wait(double seconds) { Do("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 
@@ -35,6 +60,33 @@ public sealed class Play : IDisposable
 	}
 
 	public bool Shows(string label) { return Find(label) != null; }
+
+	public string[] Cells() { return GUI.Controls.Where(c => c.kind == "Cell").Select(c => c.text).ToArray(); }
+
+	public GUIControl Control(string kind, int index = 0) { return GUI.Controls.Where(c => c.kind == kind && !c.disabled).ElementAt(index); }
+
+	/// <summary>Clicks a control at a fraction of its width, as on a slider.</summary>
+	public void ClickAt(GUIControl c, double across)
+	{
+		Do(FormattableString.Invariant($"click {c.rect.x + c.rect.width * across} {c.rect.y + c.rect.height / 2}"));
+		Wait(0.02);
+	}
+
+	/// <summary>Past the logo, in the menu.</summary>
+	public Play Menu()
+	{
+		Wait(3.1);
+		return this;
+	}
+
+	/// <summary>From the menu into lane 1 in single play, with or without bonus items.</summary>
+	public Play Single(bool bonuses = true)
+	{
+		Click("singlePlayerNormal");
+		if (!bonuses) Click("arrow_left", 1);
+		Click("OK");
+		return this;
+	}
 
 	public void Click(string label, int index = 0)
 	{
