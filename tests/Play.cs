@@ -96,10 +96,14 @@ public sealed class Play : IDisposable
 		Wait(0.02);
 	}
 
-	/// <summary>Sets off a straight throw from where the ball stands; 0.7 s of power sweep is full power.</summary>
-	public void Throw(double power = 0.7)
+	/// <summary>
+	/// Sets off a throw from where the ball stands: the aim sweeps for the given frames after
+	/// the first one (0.1 degree each), and 0.7 s of power sweep is full power.
+	/// </summary>
+	public void Throw(int aim = 1, double power = 0.7)
 	{
 		Do("click 400 300");
+		Wait(aim * 0.02);
 		Do("click 400 300");
 		Wait(power);
 		Do("click 400 300");
@@ -107,12 +111,12 @@ public sealed class Play : IDisposable
 
 	/// <summary>
 	/// Waits until the ball can be thrown, taking the first bonus offered (or passing when
-	/// useBonuses is off); false if a dialog or the other side's turn holds the lane for a minute.
+	/// useBonuses is off); false if a dialog or the other side's turn holds the lane for two minutes.
 	/// </summary>
 	public bool Ready(bool useBonuses = false)
 	{
 		Do("move 400 300");
-		for (int i = 0; i < 120; i++)
+		for (int i = 0; i < 240; i++)
 		{
 			GUIControl icon = GUI.Controls.FirstOrDefault(c => c.kind == "Button" && !c.disabled && c.background != null && c.background.StartsWith("bonusesIcons"));
 			if (useBonuses && icon != null) { Click(icon.background); Wait(2); }
