@@ -474,7 +474,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         if (eliminatedNum < 7) return index;
         if (this.isPlayerBadBonus) {
             if (this.playerBadBonusType == 1) {
-                if (this.SearchGoodBonus(0)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
+                if (this.SearchGoodBonus(0)) for (index = 0; index < Player2Bonuses.goodbonusArray.length; index++) {
                     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 0)) return index;
                     if (this.SearchGoodBonus(14)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
                         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 14)) return index;
@@ -482,7 +482,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     }
                 }
             } else if (this.playerBadBonusType == 3) {
-                if (this.SearchGoodBonus(2)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
+                if (this.SearchGoodBonus(2)) for (index = 0; index < Player2Bonuses.goodbonusArray.length; index++) {
                     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 2)) return index;
                     if (this.SearchGoodBonus(14)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
                         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 14)) return index;
@@ -490,12 +490,12 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     }
                 }
             } else if (this.playerBadBonusType == 5) {
-                if (this.SearchGoodBonus(4)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
+                if (this.SearchGoodBonus(4)) for (index = 0; index < Player2Bonuses.goodbonusArray.length; index++) {
                     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 4)) return index;
                     if (this.SearchGoodBonus(14)) for (; index < Player2Bonuses.goodbonusArray.length; index++) if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 14)) return index;
                 }
             } else if (this.playerBadBonusType == 7) {
-                if (this.SearchGoodBonus(6)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
+                if (this.SearchGoodBonus(6)) for (index = 0; index < Player2Bonuses.goodbonusArray.length; index++) {
                     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 6)) return index;
                     if (this.SearchGoodBonus(14)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
                         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 14)) return index;
@@ -503,7 +503,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     }
                 }
             } else if (this.playerBadBonusType == 9) {
-                if (this.SearchGoodBonus(8)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
+                if (this.SearchGoodBonus(8)) for (index = 0; index < Player2Bonuses.goodbonusArray.length; index++) {
                     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 8)) return index;
                     if (this.SearchGoodBonus(14)) for (; index < Player2Bonuses.goodbonusArray.length; index++) {
                         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Player2Bonuses.goodbonusArray[index], 14)) return index;
