@@ -6,13 +6,6 @@ using Xunit;
 /// <summary>The jobs of scenes 1-3, the lanes, driven as a user would.</summary>
 public class LaneTests
 {
-	static Transform Ball { get { return GameObject.Find("BowlingBall").transform; } }
-
-	static string[] Sheet(float y)
-	{
-		return GUI.Controls.Where(c => c.kind == "Box" && c.rect.y == y && c.rect.height == 10).Select(c => c.text ?? "").ToArray();
-	}
-
 	[Fact]
 	public void SinglePlayerWinsTheGoalUnlocksTheNextLevelAndMovesOnToAnotherScene()
 	{
