@@ -141,6 +141,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ABadBonusHindersTheOpponentTellsTheComputerAndIsUndoneAfterTheFrame()
+	{
+		GameObject level = Lane(false);
+		BallControler controler = GameObject.Find("BowlingBall").GetComponent<BallControler>();
+		Player2Bonuses computer = level.GetComponent<Player2Bonuses>();
+		computer.AddBonus(2);
+		computer.AddBonus(6);
+		level.GetComponent<LevelBonuses>().UseBonus(7);
+		Assert.Equal(2, controler.dirFactor);
+		Assert.Equal(1, computer.AIChooseGoodBonus());
+		level.SendMessage("UndoBonus", null, SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(1, controler.dirFactor);
+	}
+
+	[Fact]
 	public void PinsGrowAndShrinkOneStepAtATimeAndChangeWeightThroughFour()
 	{
 		Lane();
