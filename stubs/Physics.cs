@@ -118,12 +118,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>The top of the solid collider without a body under the point, if the bottom is near it.</summary>
-		static float? Floor(Vector3 point, float bottom, float reach)
+		static float? Floor(List<Collider> floors, Vector3 point, float bottom, float reach)
 		{
 			float? best = null;
-			foreach (Collider c in Colliders())
+			foreach (Collider c in floors)
 			{
-				if (c.isTrigger || c.rigidbody != null) continue;
 				c.Bounds(out Vector3 min, out Vector3 max);
 				if (point.x < min.x || point.x > max.x || point.z < min.z || point.z > max.z) continue;
 				if (bottom <= max.y + 0.01f && bottom >= max.y - reach && (best == null || max.y > best)) best = max.y;
@@ -139,6 +138,8 @@ namespace UnityEngine
 		{
 			float dt = Time.fixedDeltaTime;
 			List<Rigidbody> bodies = Engine.objects.Where(go => go.active).Select(go => go.rigidbody).Where(b => b != null).ToList();
+			List<Collider> all = Colliders().ToList();
+			List<Collider> floors = all.Where(c => !c.isTrigger && c.rigidbody == null).ToList();
 			foreach (Rigidbody body in bodies)
 			{
 				if (body.sleeping) continue;
@@ -146,13 +147,13 @@ namespace UnityEngine
 				Vector3 min = body.transform.position, max = min;
 				if (own != null) own.Bounds(out min, out max);
 				float lift = body.transform.position.y - min.y;
-				bool resting = own != null && !own.isTrigger && Floor(body.transform.position, min.y, 0.01f) != null;
+				bool resting = own != null && !own.isTrigger && Floor(floors, body.transform.position, min.y, 0.01f) != null;
 				if (body.useGravity && !resting) body.velocity += Vector3.up * -gravity * dt;
 				if (resting && body.velocity.y < 0) body.velocity.y = 0;
 				body.transform.position += body.velocity * dt;
 				if (own == null || own.isTrigger || body.velocity.y > 0) continue;
 				float bottom = body.transform.position.y - lift;
-				float? top = Floor(body.transform.position, bottom, Math.Max(0.3f, -body.velocity.y * dt * 2));
+				float? top = Floor(floors, body.transform.position, bottom, Math.Max(0.3f, -body.velocity.y * dt * 2));
 				if (top != null)
 				{
 					body.transform.position += Vector3.up * (top.Value - bottom);
@@ -174,7 +175,6 @@ namespace UnityEngine
 				}
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			List<Collider> all = Colliders().ToList();
 			foreach (Rigidbody body in bodies)
 			{
 				Collider own = body.collider;
