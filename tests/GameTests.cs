@@ -88,6 +88,7 @@ public class GameTests
 		Assert.Equal(1, Finished(false, true, false, 0, 3).sceneUnlock);
 		Assert.Equal(1, Finished(false, true, true, 0, 1).sceneUnlock);
 		Assert.Equal(1, Finished(true, false, true, 0, 3).sceneUnlock);
+		Assert.Equal(1, Finished(true, true, true, 0, 3).sceneUnlock);
 	}
 
 	[Fact]

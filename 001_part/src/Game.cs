@@ -136,7 +136,7 @@ public static class Game {
 		if (isSingle && singleLevelPast + 1 > player.ballUnlock){
 			player.ballUnlock = singleLevelPast + 1;
 		}
-		if (isAIUsed && passLevel){
+		if (!isSingle && isAIUsed && passLevel){
 			int scene = Math.Min(Application.loadedLevel, 2);
 			if (scene > player.sceneUnlock){
 				player.sceneUnlock = scene;
