@@ -110,29 +110,19 @@ public sealed class Play : IDisposable
 	}
 
 	/// <summary>
-	/// Waits until the ball can be thrown, taking the first bonus offered (or passing when
-	/// useBonuses is off); false if a dialog or the other side's turn holds the lane for two minutes.
+	/// Waits until the ball can be thrown, passing on any bonus offered; false if a dialog or
+	/// the other side's turn holds the lane for two minutes.
 	/// </summary>
-	public bool Ready(bool useBonuses = false)
+	public bool Ready()
 	{
 		Do("move 400 300");
 		for (int i = 0; i < 240; i++)
 		{
-			GUIControl icon = GUI.Controls.FirstOrDefault(c => c.kind == "Button" && !c.disabled && c.background != null && c.background.StartsWith("bonusesIcons"));
-			if (useBonuses && icon != null) { Click(icon.background); Wait(2); }
-			else if (GUI.Controls.Any(c => c.kind == "Button" && c.background == "laternormal")) Click("laternormal");
+			if (GUI.Controls.Any(c => c.kind == "Button" && c.background == "laternormal")) Click("laternormal");
 			else if (Shows("imageLeft") && !(Level.isAIUsed && Level.whosPlaying == 1)) return true;
 			else Wait(0.5);
 		}
 		return false;
-	}
-
-	/// <summary>Bowls straight throws until the game stops offering them.</summary>
-	public int Bowl(int rolls = 30, bool useBonuses = false)
-	{
-		int thrown = 0;
-		for (; thrown < rolls && Ready(useBonuses); thrown++) Throw();
-		return thrown;
 	}
 
 	public void Dispose() { Directory.SetCurrentDirectory(previous); }
