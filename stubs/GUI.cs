@@ -7,6 +7,15 @@ using System.Globalization;
 
 namespace UnityEngine
 {
+	public enum EventType { Layout, Repaint }
+
+	/// <summary>The GUI event being handled: the host's one GUI pass a frame is its repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event { type = EventType.Repaint };
+		public EventType type;
+	}
+
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	public class GUIStyleState
@@ -162,7 +171,6 @@ namespace UnityEngine
 			for (int i = 0; i < texts.Length; i++)
 			{
 				Rect cell = new Rect(position.x + i % xCount * width, position.y + i / xCount * height, width, height);
-				if (cell.y + cell.height > position.y + position.height + 0.01f) break;
 				GUIControl c = Draw("Cell", cell, texts[i], i == selected ? style.onNormal.background : style.normal.background);
 				c.on = i == selected;
 				if (Hit(c)) chosen = i;

@@ -96,6 +96,17 @@ public class MenuTests
 		Assert.True(p.Shows("Welcome back ,  A"));
 		Assert.DoesNotContain(File.ReadAllLines("bowling.sav"), line => line.StartsWith("G\t"));
 		Assert.Equal("6", File.ReadAllLines("bowling.sav")[4]);
+		using Play one = new Play(Play.Profiles(0, 0, "A")).Menu();
+		one.Click("playerSelectNormal");
+		GUIControl row = one.Control("Cell");
+		one.Do("click " + (row.rect.x + 10) + " " + (row.rect.y + 62));
+		one.Click("OK");
+		Assert.True(one.Shows("Welcome back ,  A"));
+		one.Click("playerSelectNormal");
+		one.Click("Delete");
+		one.Click("OK");
+		one.Click("Delete");
+		Assert.False(one.Shows("areyousure_dialog"));
 	}
 
 	[Fact]

@@ -205,6 +205,11 @@ public class RuleTests
 		Assert.Equal(50, ball.transform.localScale.x);
 		ball.BallReset();
 		Assert.Equal(60, ball.transform.localScale.x);
+		ball.RubSmall();
+		ball.SetSmallBall();
+		for (int i = 0; i < 15; i++) Engine.Frame();
+		ball.BallReset();
+		Assert.Equal(40, ball.transform.localScale.x);
 	}
 
 	[Fact]

@@ -306,14 +306,14 @@ public class Ball : MonoBehaviour
 	public void  UndoRubSmall ()
 	{
 		Vector3 _temp = transform.localScale;;
-		// Any size other than 1 restores to 80, including size 0.
-		_temp.x = ((sizeofBall==1) ? 60 : 80);
+		// Each size restores its table value: 40 at size 0, 60 at size 1, 80 at size 2.
+		_temp.x = ((sizeofBall==0) ? 40 : (sizeofBall==1) ? 60 : 80);
 		transform.localScale = _temp;
 		_temp = transform.localScale;
-		_temp.y = ((sizeofBall==1) ? 60 : 80);
+		_temp.y = ((sizeofBall==0) ? 40 : (sizeofBall==1) ? 60 : 80);
 		transform.localScale = _temp;
 		_temp = transform.localScale;
-		_temp.z = ((sizeofBall==1) ? 60 : 80);
+		_temp.z = ((sizeofBall==0) ? 40 : (sizeofBall==1) ? 60 : 80);
 		transform.localScale = _temp;
 		isBallRubbered = false;
 	}

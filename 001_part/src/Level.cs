@@ -253,7 +253,7 @@ public partial class Level : MonoBehaviour {
 		arrowStyle_up.hover.background = arrow_upHover;
 		
 		arrowStyle_down.normal.background = arrow_down;
-		arrowStyle_down.hover.background = arrow_upHover;
+		arrowStyle_down.hover.background = arrow_downHover;
 		
 		arrowStyle_left.normal.background = arrow_left;
 		arrowStyle_left.hover.background = arrow_leftHover;

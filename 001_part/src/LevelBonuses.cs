@@ -758,11 +758,13 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		{
 			onholdBonusArray = LevelBonuses.badbonusArray;
 		}
+		// OnGUI runs for several events a frame, so time moves on only at the repaint.
+		float frameTime = (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint) ? UnityEngine.Time.deltaTime : 0;
 		// The shake moves the whole panel up to 2 units each way every frame while shockTime
 		// lasts.
 		if (shockTime > 0)
 		{
-			shockTime -= UnityEngine.Time.deltaTime;
+			shockTime -= frameTime;
 			rect.x += UnityEngine.Random.Range(2f*-1, 2f);
 			rect.y += UnityEngine.Random.Range(2f*-1, 2f);
 		}
@@ -850,12 +852,12 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				// The icon moves from originalY up to 70 in about 1.5 seconds whatever the frame
 				// rate. Starting at 200, it moves 130/1.5, about 86.7 units per second. In
 				// two-player play it also slides 200 units to the right over the same time.
-				originalRect.y = originalRect.y - (originalY-70) / 1.5f * (UnityEngine.Time.deltaTime);
+				originalRect.y = originalRect.y - (originalY-70) / 1.5f * (frameTime);
 			}
 			else
 			{
-				originalRect.x = originalRect.x + 200/1.5f * (UnityEngine.Time.deltaTime);
-				originalRect.y = originalRect.y - (originalY-70) / 1.5f * (UnityEngine.Time.deltaTime);
+				originalRect.x = originalRect.x + 200/1.5f * (frameTime);
+				originalRect.y = originalRect.y - (originalY-70) / 1.5f * (frameTime);
 			}
 			UnityEngine.GUI.Box(originalRect, string.Empty, movieStyle);
 			// When the icon reaches y 70 the panel closes, and only then does the Level get

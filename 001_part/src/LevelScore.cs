@@ -123,9 +123,9 @@ public class LevelScore : MonoBehaviour
 		}
 		if (gameIndex == 9)
 		{
-			// Every 10 in the last frame is shown as a strike, whichever of its three rolls it
-			// falls on.
-			if (score == 10)
+			// A 10 in the last frame is shown as a strike when it falls on a full rack: the first
+			// roll, or a roll after a strike or spare. Otherwise it completes a spare below.
+			if ((score == 10) && ((index == 18) || (bottlesArray[index - 1] == "X") || (bottlesArray[index - 1] == "/")))
 			{
 				bottlesArray[Runtime.RuntimeServices.NormalizeArrayIndex(bottlesArray, index)] = "X";
 			}

@@ -308,9 +308,11 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         UnityEngine.GUIStyle laterBoxStyle = new UnityEngine.GUIStyle();
         frameStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusFrame) ? ((UnityEngine.Texture2D)this.bonusFrame) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusFrame, typeof(UnityEngine.Texture2D))));
         bonusArray = (!this.goodBonus ? Player2Bonuses.badbonusArray : Player2Bonuses.goodbonusArray);
+        // OnGUI runs for several events a frame, so time moves on only at the repaint.
+        float frameTime = (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint) ? UnityEngine.Time.deltaTime : 0;
         // While the warning runs, the panel is jittered by up to 2 pixels each way every frame.
         if (shockTime > 0) {
-            shockTime -= UnityEngine.Time.deltaTime;
+            shockTime -= frameTime;
             rect.x = rect.x + UnityEngine.Random.Range(2.0f * -1, 2.0f);
             rect.y = rect.y + UnityEngine.Random.Range(2.0f * -1, 2.0f);
         }
@@ -413,8 +415,8 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
             // The icon flies 200 pixels left and from originalY up to y 70 over about 1.5 seconds.
             // For example, from y 200 it moves (200−70)/1.5 ≈ 86.7 pixels per second upward.
             // Reaching y 70 reports the bonus to Level with player index 1 and closes the panel.
-            this.originalRect.x = this.originalRect.x - (200 / 1.5f) * UnityEngine.Time.deltaTime;
-            this.originalRect.y = this.originalRect.y - ((originalY - 70) / 1.5f) * UnityEngine.Time.deltaTime;
+            this.originalRect.x = this.originalRect.x - (200 / 1.5f) * frameTime;
+            this.originalRect.y = this.originalRect.y - ((originalY - 70) / 1.5f) * frameTime;
             UnityEngine.GUI.Box((this.originalRect), string.Empty, (this.movieStyle));
             if (!(this.originalRect.y > 70)) {
                 UnityScript.Lang.UnityRuntimeServices.Invoke(this.GetComponent(typeof(Level)), "ShowPlayerBonus", new object[]{1,this.bonusChosen}, typeof(UnityEngine.MonoBehaviour));

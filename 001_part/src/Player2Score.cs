@@ -75,7 +75,8 @@ public class Player2Score : MonoBehaviour {
 		}
 		
 		if (gameIndex==9) {
-			if (score==10) {
+			// A 10 on a full rack (the first ball, or after a strike or spare) is a strike.
+			if (score==10 && (index==18 || bottlesArray[index-1]=="X" || bottlesArray[index-1]=="/")) {
 				bottlesArray[index]="X";//strike
 			}else{
 				// In the last frame box 19 is the second ball, so a running frame total of exactly

@@ -588,7 +588,7 @@ public class WelcomeGUI : MonoBehaviour
 		selectStyle.font = textFont;
 		selectStyle.normal.textColor = Color.white;
 		selectStyle.onNormal.background = ((Texture2D)playerlist_select);
-		string[] playerList = new string[6];
+		string[] playerList = new string[System.Math.Min(6, players.Count)];
 		int i;
 		// Row i shows players[startPlayerIndex + i]. Example: with 9 profiles and startPlayerIndex
 		// 3, rows 0..5 show profiles 3..8.
@@ -669,10 +669,11 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 		}
 		frameRect = new Rect(((float)260), ((float)147), ((float)80), ((float)30));
-		// Only raises the confirm dialog. The removal happens in AREWindowFunc on OK.
+		// Only raises the confirm dialog, and only while a profile exists. The removal happens in
+		// AREWindowFunc on OK.
 		if (GUI.Button(frameRect, System.String.Empty + "Delete", buttonStyle))
 		{
-			isDeletingPlayer = true;
+			isDeletingPlayer = players.Count > 0;
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
