@@ -25,12 +25,12 @@ public class GameStart : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		// The logo counts down by frame time, so it ends on the first frame after the 3 seconds
-		// run out.
+		// The logo counts down by frame time, once a frame on the repaint event, so it ends on the
+		// first frame after the 3 seconds run out.
 		if(logoTime>0){
 			GUIStyle guiStyle=new GUIStyle();
 			guiStyle.normal.background=(Texture2D)logo;
-			logoTime-=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint) logoTime-=Time.deltaTime;
 			Rect position=new Rect(0,0,800,600);
 			GUI.Box(position,"",guiStyle);
 		}
