@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-	public enum EventType { Layout, Repaint }
+	public enum EventType { Repaint }
 
 	/// <summary>The GUI event being handled: the host's one GUI pass a frame is its repaint.</summary>
 	public class Event
