@@ -295,15 +295,15 @@ public class WelcomeGUI : MonoBehaviour
 			// sceneUnlock 0 gives AILock 2 (opponents 0 and 1 locked, only 2 open). sceneUnlock 1
 			// gives AILock 1 (only 0 locked). Any other value gives AILock 0, so all opponents are
 			// open. The same mapping is repeated on player-select OK and must be kept in step.
-			object obj = RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock");
-			if (RuntimeServices.EqualityOperator(((object)obj), ((object)0)))
+			object obj = RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock");
+			if (RuntimeServices.EqualityOperator(obj, 0))
 			{
 				AILock = 2;
 			}
 			else
 			{
-				object obj1 = RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock");
-				if (RuntimeServices.EqualityOperator(((object)obj1), ((object)1)))
+				object obj1 = RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock");
+				if (RuntimeServices.EqualityOperator(obj1, 1))
 				{
 					AILock = 1;
 				}
@@ -317,24 +317,24 @@ public class WelcomeGUI : MonoBehaviour
 		frameStyle.font = textFont;
 		frameStyle.normal.textColor = Color.black;
 		lockStyle.alignment = TextAnchor.MiddleCenter;
-		lockStyle.normal.textColor = new Color(((float)0.961), ((float)0.553), ((float)0.024));
+		lockStyle.normal.textColor = new Color(0.961f, 0.553f, 0.024f);
 		lockStyle.font = lockFont;
-		arrowStyle_up.normal.background = ((Texture2D)arrow_up);
-		arrowStyle_up.hover.background = ((Texture2D)arrow_uphover);
-		arrowStyle_down.normal.background = ((Texture2D)arrow_down);
-		arrowStyle_down.hover.background = ((Texture2D)arrow_downhover);
-		arrowStyle_left.normal.background = ((Texture2D)arrow_left);
-		arrowStyle_left.hover.background = ((Texture2D)arrow_lefthover);
-		arrowStyle_right.normal.background = ((Texture2D)arrow_right);
-		arrowStyle_right.hover.background = ((Texture2D)arrow_righthover);
-		buttonStyle.normal.background = ((Texture2D)button_normal);
-		buttonStyle.hover.background = ((Texture2D)button_hover);
+		arrowStyle_up.normal.background = (Texture2D)arrow_up;
+		arrowStyle_up.hover.background = (Texture2D)arrow_uphover;
+		arrowStyle_down.normal.background = (Texture2D)arrow_down;
+		arrowStyle_down.hover.background = (Texture2D)arrow_downhover;
+		arrowStyle_left.normal.background = (Texture2D)arrow_left;
+		arrowStyle_left.hover.background = (Texture2D)arrow_lefthover;
+		arrowStyle_right.normal.background = (Texture2D)arrow_right;
+		arrowStyle_right.hover.background = (Texture2D)arrow_righthover;
+		buttonStyle.normal.background = (Texture2D)button_normal;
+		buttonStyle.hover.background = (Texture2D)button_hover;
 		buttonStyle.alignment = TextAnchor.MiddleCenter;
 		buttonStyle.font = textFont;
 		buttonStyle.normal.textColor = Color.white;
 		buttonStyle.hover.textColor = Color.white;
-		playerlistStyle.normal.background = ((Texture2D)playerlist_background);
-		((AudioSource)audio).volume = ((float)Game.musicVolume);
+		playerlistStyle.normal.background = (Texture2D)playerlist_background;
+		audio.volume = Game.musicVolume;
 	}
 	
 	/// <summary>
@@ -405,17 +405,17 @@ public class WelcomeGUI : MonoBehaviour
 					GUI.enabled = false;
 				}
 				GUIStyle backdropStyle = new GUIStyle();
-				backdropStyle.normal.background = ((Texture2D)backdrop);
+				backdropStyle.normal.background = (Texture2D)backdrop;
 				// Stretched to the current screen size. The buttons below use fixed pixel
 				// positions laid out for an 800x600 screen.
-				GUI.Box(new Rect(((float)0), ((float)0), ((float)Screen.width), ((float)Screen.height)), System.String.Empty, backdropStyle);
+				GUI.Box(new Rect(0, 0, Screen.width, Screen.height), System.String.Empty, backdropStyle);
 				GUIStyle style = new GUIStyle();
-				style.normal.background = ((Texture2D)vscNormal);
-				style.hover.background = ((Texture2D)vscHover);
-				Rect r = new Rect(((float)187), ((float)250), ((float)427), ((float)66));
+				style.normal.background = (Texture2D)vscNormal;
+				style.hover.background = (Texture2D)vscHover;
+				Rect r = new Rect(187, 250, 427, 66);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					// With no profile yet, each mode button opens the new-profile dialog first. A
 					// per-mode flag records which mode to resume once the profile is created; see
 					// CustomizeWindowFunc.
@@ -435,15 +435,15 @@ public class WelcomeGUI : MonoBehaviour
 						// scene arrows in VSCWindowFunc keep this pairing (scene s with opponent 3
 						// - s).
 						player2Photo = 2;
-						player2Name = ((string)Illuminates.AINames[player2Photo]);
+						player2Name = Illuminates.AINames[player2Photo];
 					}
 				}
-				style.normal.background = ((Texture2D)singlePlayerNormal);
-				style.hover.background = ((Texture2D)singlePlayerHover);
-				r = new Rect(((float)230), ((float)180), ((float)299), ((float)65));
+				style.normal.background = (Texture2D)singlePlayerNormal;
+				style.hover.background = (Texture2D)singlePlayerHover;
+				r = new Rect(230, 180, 299, 65);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					if (players.Count == 0)
 					{
 						isCustomizing = true;
@@ -458,12 +458,12 @@ public class WelcomeGUI : MonoBehaviour
 						scenarioIndex = 1;
 					}
 				}
-				style.normal.background = ((Texture2D)multiplePlayersNormal);
-				style.hover.background = ((Texture2D)multiplePlayersHover);
-				r = new Rect(((float)210), ((float)320), ((float)381), ((float)67));
+				style.normal.background = (Texture2D)multiplePlayersNormal;
+				style.hover.background = (Texture2D)multiplePlayersHover;
+				r = new Rect(210, 320, 381, 67);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					if (players.Count == 0)
 					{
 						isCustomizing = true;
@@ -489,41 +489,41 @@ public class WelcomeGUI : MonoBehaviour
 				// players[playerIndex] is read only when at least one profile exists. With none,
 				// the plain greeting is shown.
 				string player1 = (string)(players.Count <= 0 ? "Welcome" : RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", 
-				      ((object)"Welcome back ,  "), 
-				      ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "Name"))), 
+				      "Welcome back ,  ", 
+				      RuntimeServices.GetProperty(players[playerIndex], "Name")), 
 				      typeof(string)));
-				r = new Rect(((float)200), ((float)400), ((float)400), ((float)30));
+				r = new Rect(200, 400, 400, 30);
 				GUI.Box(r, player1, helloStyle);
-				style.normal.background = ((Texture2D)playerSelectNormal);
-				style.hover.background = ((Texture2D)playerSelectHover);
-				r = new Rect(((float)275), ((float)430), ((float)249), ((float)40));
+				style.normal.background = (Texture2D)playerSelectNormal;
+				style.hover.background = (Texture2D)playerSelectHover;
+				r = new Rect(275, 430, 249, 40);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					// Saved so that Cancel in the player-select dialog can undo a change of
 					// highlighted row.
 					prePlayerIndex = playerIndex;
 					isSelectingPlayer = true;
 				}
-				style.normal.background = ((Texture2D)helpNormal);
-				style.hover.background = ((Texture2D)helpHover);
-				r = new Rect(((float)150), ((float)500), ((float)166), ((float)44));
+				style.normal.background = (Texture2D)helpNormal;
+				style.hover.background = (Texture2D)helpHover;
+				r = new Rect(150, 500, 166, 44);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					isHelp1 = true;
 				}
-				style.normal.background = ((Texture2D)top10Normal);
-				style.hover.background = ((Texture2D)top10Hover);
-				r = new Rect(((float)317), ((float)500), ((float)166), ((float)44));
+				style.normal.background = (Texture2D)top10Normal;
+				style.hover.background = (Texture2D)top10Hover;
+				r = new Rect(317, 500, 166, 44);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 					isHighscore = true;
 				}
-				style.normal.background = ((Texture2D)optionNormal);
-				style.hover.background = ((Texture2D)optionHover);
-				r = new Rect(((float)484), ((float)500), ((float)166), ((float)44));
+				style.normal.background = (Texture2D)optionNormal;
+				style.hover.background = (Texture2D)optionHover;
+				r = new Rect(484, 500, 166, 44);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
 					// Take the snapshots before the dialog draws, so that Cancel restores the
@@ -532,16 +532,16 @@ public class WelcomeGUI : MonoBehaviour
 					isOption = true;
 					preQualityLevel = QualitySettings.currentLevel;
 					isFullScreen = Screen.fullScreen;
-					preSoundVolume = ((float)Game.soundVolume);
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					preSoundVolume = Game.soundVolume;
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 				}
-				style.normal.background = ((Texture2D)exitNormal);
-				style.hover.background = ((Texture2D)exitHover);
-				r = new Rect(((float)750), ((float)550), ((float)42), ((float)42));
+				style.normal.background = (Texture2D)exitNormal;
+				style.hover.background = (Texture2D)exitHover;
+				r = new Rect(750, 550, 42, 42);
 				if (GUI.Button(r, System.String.Empty, style))
 				{
 					isExit = true;
-					UnityRuntimeServices.Invoke(((object)GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect))), "PlayPopup", new object[0], typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayPopup", new object[0], typeof(MonoBehaviour));
 				}
 			}
 		}
@@ -553,8 +553,8 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  SelectPlayer()
 	{
 		GUIStyle boxStyle = new GUIStyle();
-		boxStyle.normal.background = ((Texture2D)playerselect_dialog);
-		Rect boxRect = new Rect(((float)200), ((float)150), ((float)400), ((float)300));
+		boxStyle.normal.background = (Texture2D)playerselect_dialog;
+		Rect boxRect = new Rect(200, 150, 400, 300);
 		Rect r = GUI.Window(0, boxRect, id => PSWindowFunc(), System.String.Empty, boxStyle);
 	}
 	
@@ -583,39 +583,39 @@ public class WelcomeGUI : MonoBehaviour
 			GUI.FocusWindow(0);
 		}
 		GUIStyle selectStyle = new GUIStyle();
-		selectStyle.fixedWidth = ((float)170);
-		selectStyle.fixedHeight = ((float)25);
+		selectStyle.fixedWidth = 170;
+		selectStyle.fixedHeight = 25;
 		selectStyle.font = textFont;
 		selectStyle.normal.textColor = Color.white;
-		selectStyle.onNormal.background = ((Texture2D)playerlist_select);
+		selectStyle.onNormal.background = (Texture2D)playerlist_select;
 		string[] playerList = new string[System.Math.Min(6, players.Count)];
 		int i;
 		// Row i shows players[startPlayerIndex + i]. Example: with 9 profiles and startPlayerIndex
 		// 3, rows 0..5 show profiles 3..8.
-		for (i = 0; ((int)i) < 6 && ((int)i) < ((int)players.Count); i = checked(((int)i) + 1))
+		for (i = 0; i < 6 && i < players.Count; i = i + 1)
 		{
-			playerList[i] = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[((int)i) + checked(((int)startPlayerIndex))]), "Name")), typeof(string)));
+			playerList[i] = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[i + startPlayerIndex], "Name"), typeof(string)));
 		}
-		Rect frameRect = new Rect(((float)21), ((float)55), ((float)180), ((float)184));
+		Rect frameRect = new Rect(21, 55, 180, 184);
 		GUI.BeginGroup(frameRect, System.String.Empty, playerlistStyle);
 		// Each row is 25 px high, so the grid height is 25 per profile, capped at 6 rows (150 px).
-		if (!(((int)players.Count) < ((int)6)))
+		if (!(players.Count < 6))
 		{
-			frameRect = new Rect(((float)5), ((float)5), ((float)180), ((float)150));
+			frameRect = new Rect(5, 5, 180, 150);
 		}
 		else
 		{
-			frameRect = new Rect(((float)5), ((float)5), ((float)180), ((float)checked(((int)players.Count) * 25)));
+			frameRect = new Rect(5, 5, 180, players.Count * 25);
 		}
 		// The grid works in row numbers, so the absolute playerIndex is converted to a row and
 		// back by the startPlayerIndex offset.
-		playerIndex = GUI.SelectionGrid(frameRect, ((int)playerIndex) - ((int)startPlayerIndex), playerList, 1, selectStyle) + ((int)startPlayerIndex);
-		frameRect = new Rect(((float)50), ((float)160), ((float)33), ((float)20));
+		playerIndex = GUI.SelectionGrid(frameRect, playerIndex - startPlayerIndex, playerList, 1, selectStyle) + startPlayerIndex;
+		frameRect = new Rect(50, 160, 33, 20);
 		if (GUI.Button(frameRect, System.String.Empty, arrowStyle_up))
 		{
-			if (((int)startPlayerIndex) > ((int)0))
+			if (startPlayerIndex > 0)
 			{
-				startPlayerIndex = checked(((int)startPlayerIndex) - 1);
+				startPlayerIndex = startPlayerIndex - 1;
 				Game.startPlayerIndex = startPlayerIndex;
 				UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			    "PlayPopup", 
@@ -623,14 +623,14 @@ public class WelcomeGUI : MonoBehaviour
 			    typeof(MonoBehaviour));
 			}
 		}
-		frameRect = new Rect(((float)100), ((float)160), ((float)33), ((float)20));
+		frameRect = new Rect(100, 160, 33, 20);
 		if (GUI.Button(frameRect, System.String.Empty, arrowStyle_down))
 		{
 			// Scroll down only while more than six profiles lie at or below the first visible row.
 			// Example: 9 profiles, start 3: 9 - 3 = 6, so the list stops scrolling there.
-			if (((int)checked(((int)players.Count) - ((int)startPlayerIndex))) > ((int)6))
+			if (players.Count - startPlayerIndex > 6)
 			{
-				startPlayerIndex = checked(((int)startPlayerIndex) + 1);
+				startPlayerIndex = startPlayerIndex + 1;
 				Game.startPlayerIndex = startPlayerIndex;
 				UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
@@ -639,7 +639,7 @@ public class WelcomeGUI : MonoBehaviour
 			}
 		}
 		GUI.EndGroup();
-		frameRect = new Rect(((float)260), ((float)63), ((float)80), ((float)30));
+		frameRect = new Rect(260, 63, 80, 30);
 		if (GUI.Button(frameRect, System.String.Empty + "New", buttonStyle))
 		{
 			isCustomizing = true;
@@ -651,7 +651,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 		}
-		frameRect = new Rect(((float)260), ((float)105), ((float)80), ((float)30));
+		frameRect = new Rect(260, 105, 80, 30);
 		if (GUI.Button(frameRect, System.String.Empty + "Customize", buttonStyle))
 		{
 			// Customize needs an existing profile to read Photo and Ball from.
@@ -661,14 +661,14 @@ public class WelcomeGUI : MonoBehaviour
 			}
 			isCustomizing = true;
 			isCreatingNewPlayer = false;
-			playerPhotoIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")));
-			playerBallIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball")));
+			playerPhotoIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+			playerBallIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 		}
-		frameRect = new Rect(((float)260), ((float)147), ((float)80), ((float)30));
+		frameRect = new Rect(260, 147, 80, 30);
 		// Only raises the confirm dialog, and only while a profile exists. The removal happens in
 		// AREWindowFunc on OK.
 		if (GUI.Button(frameRect, System.String.Empty + "Delete", buttonStyle))
@@ -679,7 +679,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 		}
-		if (GUI.Button(new Rect(((float)100), ((float)250), ((float)80), ((float)30)), System.String.Empty + "OK", buttonStyle))
+		if (GUI.Button(new Rect(100, 250, 80, 30), System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
@@ -691,15 +691,15 @@ public class WelcomeGUI : MonoBehaviour
 			// then persist the choice.
 			if (players.Count > 0)
 			{
-				object obj = RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock");
-				if (RuntimeServices.EqualityOperator(((object)obj), ((object)0)))
+				object obj = RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock");
+				if (RuntimeServices.EqualityOperator(obj, 0))
 				{
 					AILock = 2;
 				}
 				else
 				{
-					object obj1 = RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock");
-					if (RuntimeServices.EqualityOperator(((object)obj1), ((object)1)))
+					object obj1 = RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock");
+					if (RuntimeServices.EqualityOperator(obj1, 1))
 					{
 						AILock = 1;
 					}
@@ -712,7 +712,7 @@ public class WelcomeGUI : MonoBehaviour
 			Game.currentPlayer = playerIndex;
 			Game.WriteData();
 		}
-		if (GUI.Button(new Rect(((float)220), ((float)250), ((float)80), ((float)30)), System.String.Empty + "Cancel", buttonStyle))
+		if (GUI.Button(new Rect(220, 250, 80, 30), System.String.Empty + "Cancel", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
@@ -722,11 +722,11 @@ public class WelcomeGUI : MonoBehaviour
 			// done by the delete is kept instead.
 			if (!isDeleted)
 			{
-				if (((int)players.Count) > ((int)0))
+				if (players.Count > 0)
 				{
 					playerIndex = prePlayerIndex;
-					playerBallIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball")));
-					playerPhotoIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")));
+					playerBallIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
+					playerPhotoIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
 				}
 				else
 				{
@@ -747,7 +747,7 @@ public class WelcomeGUI : MonoBehaviour
 	{
 		GUIStyle style = new GUIStyle();
 		style.normal.background = ((Texture2D)(isCreatingNewPlayer ? newplayer_dialog : customize_dialog));
-		Rect r = new Rect(((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 4)), ((float)(((int)Screen.width) / 2)), ((float)(((int)Screen.height) / 2)));
+		Rect r = new Rect(Screen.width / 4, Screen.height / 4, Screen.width / 2, Screen.height / 2);
 		r = GUI.Window(1, r, id => CustomizeWindowFunc(), System.String.Empty, style);
 	}
 	
@@ -766,31 +766,31 @@ public class WelcomeGUI : MonoBehaviour
 			GUI.FocusWindow(1);
 		}
 		Rect r = new Rect();
-		r = new Rect(((float)145), ((float)61), ((float)206), ((float)26));
+		r = new Rect(145, 61, 206, 26);
 		GUIStyle textfieldStyle = new GUIStyle();
 		textfieldStyle.alignment = TextAnchor.UpperLeft;
 		textfieldStyle.font = textFont;
-		textfieldStyle.normal.background = ((Texture2D)textarea);
+		textfieldStyle.normal.background = (Texture2D)textarea;
 		if (isCreatingNewPlayer)
 		{
 			newName = GUI.TextField(r, newName, 11, textfieldStyle);
 		}
 		else
 		{
-			GUI.TextField(r, ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "Name")), 
+			GUI.TextField(r, ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[playerIndex], "Name"), 
 				      typeof(string))), 
 				      11, 
 				      textfieldStyle);
 		}
 		// With no profiles, ballUnlock is taken as 0, so every lockable ball compares as locked.
-		object curBall = ((int)players.Count) <= ((int)0) ? (object)0 : RuntimeServices.GetProperty(((object)players[playerIndex]), "ballUnlock");
+		object curBall = players.Count <= 0 ? (object)0 : RuntimeServices.GetProperty(players[playerIndex], "ballUnlock");
 		GUIStyle ballStyle = new GUIStyle();
-		r = new Rect((float)30, (float)112, (float)114, (float)98);
+		r = new Rect(30, 112, 114, 98);
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)27), ((float)25), ((float)60), ((float)60));
+			r = new Rect(27, 25, 60, 60);
 			ballStyle.normal.background = ((Texture2D)ballimages[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)ballimages), 
+				RuntimeServices.NormalizeArrayIndex(ballimages, 
 				      playerBallIndex)]);
 			GUI.Box(r, System.String.Empty, ballStyle);
 			// A new profile may use only balls 10..13, so 0..9 always show Lock here. For an
@@ -802,14 +802,14 @@ public class WelcomeGUI : MonoBehaviour
 			}
 			if (!isCreatingNewPlayer && !(playerBallIndex > 9) && 
 				RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", 
-				                                      ((object)playerBallIndex), 
+				                                      playerBallIndex, 
 				                                      curBall)))
 			{
 				GUI.Box(r, "Lock", lockStyle);
 			}
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)145), ((float)140), ((float)33), ((float)20));
+		r = new Rect(145, 140, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_up))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -817,43 +817,43 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 			// Ball index wraps through 0..13 in both directions.
-			if (((int)playerBallIndex) == 13)
+			if (playerBallIndex == 13)
 			{
 				playerBallIndex = 0;
 			}
 			else
 			{
-				playerBallIndex = checked(((int)playerBallIndex) + 1);
+				playerBallIndex = playerBallIndex + 1;
 			}
 		}
-		r = new Rect(((float)145), ((float)175), ((float)33), ((float)20));
+		r = new Rect(145, 175, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_down))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)playerBallIndex) == 0)
+			if (playerBallIndex == 0)
 			{
 				playerBallIndex = 13;
 			}
 			else
 			{
-				playerBallIndex = checked(((int)playerBallIndex) - 1);
+				playerBallIndex = playerBallIndex - 1;
 			}
 		}
 		GUIStyle photoStyle = new GUIStyle();
-		r = new Rect(((float)232), ((float)122), ((float)114), ((float)98));
+		r = new Rect(232, 122, 114, 98);
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)9), ((float)14), ((float)96), ((float)70));
+			r = new Rect(9, 14, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
+				RuntimeServices.NormalizeArrayIndex(photographs, 
 				      playerPhotoIndex)]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)347), ((float)140), ((float)33), ((float)20));
+		r = new Rect(347, 140, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_up))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -861,32 +861,32 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 			// Player photos are limited to 3..5 and wrap. Up steps down and down steps up.
-			if (((int)playerPhotoIndex) == 3)
+			if (playerPhotoIndex == 3)
 			{
 				playerPhotoIndex = 5;
 			}
 			else
 			{
-				playerPhotoIndex = checked(((int)playerPhotoIndex) - 1);
+				playerPhotoIndex = playerPhotoIndex - 1;
 			}
 		}
-		r = new Rect(((float)347), ((float)175), ((float)33), ((float)20));
+		r = new Rect(347, 175, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_down))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)playerPhotoIndex) == 5)
+			if (playerPhotoIndex == 5)
 			{
 				playerPhotoIndex = 3;
 			}
 			else
 			{
-				playerPhotoIndex = checked(((int)playerPhotoIndex) + 1);
+				playerPhotoIndex = playerPhotoIndex + 1;
 			}
 		}
-		if (GUI.Button(new Rect(((float)100), ((float)250), ((float)80), ((float)30)), System.String.Empty + "OK", buttonStyle))
+		if (GUI.Button(new Rect(100, 250, 80, 30), System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
@@ -895,7 +895,7 @@ public class WelcomeGUI : MonoBehaviour
 			if (isCreatingNewPlayer)
 			{
 				// An empty name or a lockable ball (below 10) silently keeps the dialog open.
-				if (((string)newName) == System.String.Empty)
+				if (newName == System.String.Empty)
 				{
 					return;
 				}
@@ -903,17 +903,17 @@ public class WelcomeGUI : MonoBehaviour
 				{
 					return;
 				}
-				if (CheckName(((string)newName)))
+				if (CheckName(newName))
 				{
-					Game.AddPlayer(((string)newName), ((int)playerPhotoIndex), ((int)playerBallIndex));
+					Game.AddPlayer(newName, playerPhotoIndex, playerBallIndex);
 					// The new profile is appended, so it becomes the last index. The list scrolls
 					// so that it is the bottom visible row. Example: 8 profiles gives
 					// startPlayerIndex 2, showing 2..7. With 6 or fewer profiles the value is
 					// clamped to 0.
-					playerIndex = checked(((int)players.Count) - 1);
+					playerIndex = players.Count - 1;
 					Game.currentPlayer = playerIndex;
-					startPlayerIndex = checked(((int)players.Count) - 6);
-					if (((int)startPlayerIndex) < 0)
+					startPlayerIndex = players.Count - 6;
+					if (startPlayerIndex < 0)
 					{
 						startPlayerIndex = 0;
 					}
@@ -943,7 +943,7 @@ public class WelcomeGUI : MonoBehaviour
 						isVSComputer = true;
 						scenarioIndex = 1;
 						player2Photo = 2;
-						player2Name = ((string)Illuminates.AINames[player2Photo]);
+						player2Name = Illuminates.AINames[player2Photo];
 						UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
@@ -978,20 +978,20 @@ public class WelcomeGUI : MonoBehaviour
 				// nothing is saved.
 				if (!(playerBallIndex > 9) && 
 					RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", 
-					                                      ((object)playerBallIndex), 
-					                                      ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "ballUnlock")))))
+					                                      playerBallIndex, 
+					                                      RuntimeServices.GetProperty(players[playerIndex], "ballUnlock"))))
 				{
 					return;
 				}
 				isCustomizing = false;
-				RuntimeServices.SetProperty(((object)players[playerIndex]), "Photo", ((object)playerPhotoIndex));
-				RuntimeServices.SetProperty(((object)players[playerIndex]), "Ball", ((object)playerBallIndex));
+				RuntimeServices.SetProperty(players[playerIndex], "Photo", playerPhotoIndex);
+				RuntimeServices.SetProperty(players[playerIndex], "Ball", playerBallIndex);
 			}
 			// Reached for every OK that passes the checks, including a duplicate name, so the
 			// profile data is written even when no change was made.
 			Game.WriteData();
 		}
-		if (GUI.Button(new Rect(((float)220), ((float)250), ((float)80), ((float)30)), System.String.Empty + "Cancel", buttonStyle))
+		if (GUI.Button(new Rect(220, 250, 80, 30), System.String.Empty + "Cancel", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
@@ -1001,10 +1001,10 @@ public class WelcomeGUI : MonoBehaviour
 			// new-profile defaults when there is no profile.
 			if (isCreatingNewPlayer)
 			{
-				if (((int)players.Count) > ((int)0))
+				if (players.Count > 0)
 				{
-					playerPhotoIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")));
-					playerBallIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball")));
+					playerPhotoIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+					playerBallIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
 				}
 				else
 				{
@@ -1031,9 +1031,9 @@ public class WelcomeGUI : MonoBehaviour
 	{
 		int i = 0;
 		bool legal = true;
-		for (; ((int)i) < ((int)((int)players.Count)); i = checked(((int)i) + 1))
+		for (; i < players.Count; i = i + 1)
 		{
-			if (RuntimeServices.EqualityOperator(((object)RuntimeServices.GetProperty(((object)players[i]), "Name")), ((object)newName)))
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(players[i], "Name"), newName))
 			{
 				legal = false;
 				break;
@@ -1048,9 +1048,9 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  SinglePlayer()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)singleplayer_dialog);
+		style.normal.background = (Texture2D)singleplayer_dialog;
 		Rect r;
-		r = checked(new Rect(((float)(((int)Screen.width) / 16)), ((float)(((int)Screen.height) / 12)), ((float)((7 * Screen.width) / 8)), ((float)((5 * Screen.height) / 6))));
+		r = new Rect(Screen.width / 16, Screen.height / 12, (7 * Screen.width) / 8, (5 * Screen.height) / 6);
 		r = GUI.Window(2, r, id => SPWindowFunc(), System.String.Empty, style);
 	}
 	
@@ -1062,24 +1062,24 @@ public class WelcomeGUI : MonoBehaviour
 	{
 		GUI.FocusWindow(2);
 		Rect r;
-		r = checked(new Rect(((float)((5 * Screen.width) / 16)), ((float)((Screen.height / 20) + 35)), ((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 5))));
+		r = new Rect((5 * Screen.width) / 16, (Screen.height / 20) + 35, Screen.width / 4, Screen.height / 5);
 		GUIStyle imageStyle = new GUIStyle();
 		GUI.BeginGroup(r, System.String.Empty);
-		r = new Rect(((float)0), ((float)0), ((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 5)));
+		r = new Rect(0, 0, Screen.width / 4, Screen.height / 5);
 		imageStyle.normal.background = ((Texture2D)sceneimages[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)sceneimages), 
-			      checked(((int)scenarioIndex) - 1))]);
+			RuntimeServices.NormalizeArrayIndex(sceneimages, 
+			      scenarioIndex - 1)]);
 		GUI.Box(r, System.String.Empty, imageStyle);
 		// Scene s is locked when s - 1 > sceneUnlock. Example: sceneUnlock 1 allows scenes 1 and 2
 		// and locks scene 3.
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-		              ((object)checked(((int)scenarioIndex) - 1)), 
-		              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+		              scenarioIndex - 1, 
+		              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 		{
 			GUI.Box(r, "Lock", lockStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)220), ((float)105), ((float)20), ((float)33));
+		r = new Rect(220, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1087,104 +1087,104 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 			// Scene wraps through 1..3.
-			if (((int)scenarioIndex) == 1)
+			if (scenarioIndex == 1)
 			{
 				scenarioIndex = 3;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) - 1);
+				scenarioIndex = scenarioIndex - 1;
 			}
 		}
-		r = new Rect(((float)460), ((float)105), ((float)20), ((float)33));
+		r = new Rect(460, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)scenarioIndex) == 3)
+			if (scenarioIndex == 3)
 			{
 				scenarioIndex = 1;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) + 1);
+				scenarioIndex = scenarioIndex + 1;
 			}
 		}
-		r = new Rect(((float)250), ((float)185), ((float)200), ((float)30));
-		GUI.Label(r, ((string)Illuminates.sceneIlluminates[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.sceneIlluminates), 
-			      checked(((int)scenarioIndex) - 1))]), 
+		r = new Rect(250, 185, 200, 30);
+		GUI.Label(r, Illuminates.sceneIlluminates[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.sceneIlluminates, 
+			      scenarioIndex - 1)], 
 			                                                               frameStyle);
-		r = new Rect(((float)62), ((float)65), ((float)114), ((float)123));
+		r = new Rect(62, 65, 114, 123);
 		GUIStyle photoStyle = new GUIStyle();
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)114), ((float)25));
-			UnityRuntimeServices.Invoke(((object)typeof(GUI)), 
+			r = new Rect(0, 0, 114, 25);
+			UnityRuntimeServices.Invoke(typeof(GUI), 
 			                            "Label", 
-			                            new object[]{r, RuntimeServices.GetProperty(((object)players[playerIndex]), "Name"), frameStyle}, 
+			                            new object[]{r, RuntimeServices.GetProperty(players[playerIndex], "Name"), frameStyle}, 
 			                            typeof(MonoBehaviour));
-			r = new Rect(((float)9), ((float)40), ((float)96), ((float)70));
+			r = new Rect(9, 40, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
-				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")))]);
+				RuntimeServices.NormalizeArrayIndex(photographs, 
+				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo")))]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 		}
 		GUI.EndGroup();
 		int i = 0;
 		GUIStyle ballStyle = new GUIStyle();
-		r = new Rect(((float)30), ((float)225), ((float)625), ((float)89));
+		r = new Rect(30, 225, 625, 89);
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)49), ((float)89));
+			r = new Rect(0, 0, 49, 89);
 			// Ten goal slots 64 px apart inside the group. Slots below ballUnlock use the "past"
 			// icons. Example: ballUnlock 3 marks slots 0..2 as past.
-			for (; ((int)i) < 10; i = checked(((int)i) + 1))
+			for (; i < 10; i = i + 1)
 			{
 				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", 
-				             ((object)i), 
-				             ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "ballUnlock")))))
+				             i, 
+				             RuntimeServices.GetProperty(players[playerIndex], "ballUnlock"))))
 				{
 					ballStyle.normal.background = ((Texture2D)goalScorePast[
-						RuntimeServices.NormalizeArrayIndex(((System.Array)goalScorePast), 
-						      ((int)i))]);
+						RuntimeServices.NormalizeArrayIndex(goalScorePast, 
+						      i)]);
 				}
 				else
 				{
 					ballStyle.normal.background = ((Texture2D)goalScore[
-						RuntimeServices.NormalizeArrayIndex(((System.Array)goalScore), 
-						      ((int)i))]);
+						RuntimeServices.NormalizeArrayIndex(goalScore, 
+						      i)]);
 				}
 				GUI.Box(r, System.String.Empty, ballStyle);
-				r = new Rect(((float)(((float)r.x) + 64)), ((float)0), ((float)49), ((float)89));
+				r = new Rect(r.x + 64, 0, 49, 89);
 			}
 		}
 		// Nine small arrows sit in the 15 px gaps between the ten slots. They start at x 49, the
 		// right edge of slot 0, and step by the same 64 px.
 		GUIStyle ins_arrowStyle = new GUIStyle();
-		ins_arrowStyle.normal.background = ((Texture2D)small_arrow);
-		r = new Rect(((float)49), ((float)37), ((float)15), ((float)15));
+		ins_arrowStyle.normal.background = (Texture2D)small_arrow;
+		r = new Rect(49, 37, 15, 15);
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
-		r.x = ((float)(((float)r.x) + 64));
+		r.x = r.x + 64;
 		GUI.Box(r, System.String.Empty, ins_arrowStyle);
 		GUI.EndGroup();
-		r = new Rect(((float)270), ((float)360), ((float)20), ((float)33));
+		r = new Rect(270, 360, 20, 33);
 		// There are only two bonus modes, so both arrows flip the same flag.
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
@@ -1194,7 +1194,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isbonusStandardMode = !isbonusStandardMode;
 		}
-		r = new Rect(((float)410), ((float)360), ((float)20), ((float)33));
+		r = new Rect(410, 360, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1204,17 +1204,17 @@ public class WelcomeGUI : MonoBehaviour
 			isbonusStandardMode = !isbonusStandardMode;
 		}
 		int bonusModeIndex = isbonusStandardMode ? 0 : 1;
-		r = new Rect(((float)300), ((float)360), ((float)100), ((float)30));
-		GUI.Box(r, ((string)Illuminates.bonusModeName[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.bonusModeName), 
-			      ((int)bonusModeIndex))]), 
+		r = new Rect(300, 360, 100, 30);
+		GUI.Box(r, Illuminates.bonusModeName[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.bonusModeName, 
+			      bonusModeIndex)], 
 			      frameStyle);
-		r = new Rect(((float)50), ((float)395), ((float)600), ((float)30));
-		GUI.Label(r, ((string)Illuminates.bonusModeIlluminate[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.bonusModeIlluminate), 
-			      ((int)bonusModeIndex))]), 
+		r = new Rect(50, 395, 600, 30);
+		GUI.Label(r, Illuminates.bonusModeIlluminate[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.bonusModeIlluminate, 
+			      bonusModeIndex)], 
 			      frameStyle);
-		r = new Rect(((float)250), ((float)448), ((float)80), ((float)30));
+		r = new Rect(250, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1223,29 +1223,29 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			// OK on a locked scene is ignored. The check must match the Lock overlay above.
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-			              ((object)checked(((int)scenarioIndex) - 1)), 
-			              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+			              scenarioIndex - 1, 
+			              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 			{
 				return;
 			}
 			Game.isSingle = true;
 			// The level to play comes from ballUnlock, and the last passed level is one below it.
 			// Example: ballUnlock 4 gives singleLevel 4 and singleLevelPast 3.
-			Game.singleLevel = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "ballUnlock"));
+			Game.singleLevel = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "ballUnlock"));
 			Game.useBonus = isbonusStandardMode;
-			Game.player1Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "Name")), 
+			Game.player1Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[playerIndex], "Name"), 
 				      typeof(string)));
-			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo"));
-			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball"));
+			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
 			Game.singleLevelPast = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", 
-			                                                          ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "ballUnlock")), 
-			                                                          ((object)1)));
+			                                                          RuntimeServices.GetProperty(players[playerIndex], "ballUnlock"), 
+			                                                          1));
 			Game.player1Sum = 0;
 			// scenarioIndex 1..3 doubles as the build index of the scene to load. This relies on
 			// the scene order in the build list.
-			Application.LoadLevel(((int)scenarioIndex));
+			Application.LoadLevel(scenarioIndex);
 		}
-		r = new Rect(((float)370), ((float)448), ((float)80), ((float)30));
+		r = new Rect(370, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "Back", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1261,9 +1261,9 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  VSComputer()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)vscomputer_dialog);
+		style.normal.background = (Texture2D)vscomputer_dialog;
 		Rect r;
-		r = checked(new Rect(((float)(((int)Screen.width) / 16)), ((float)(((int)Screen.height) / 12)), ((float)((7 * Screen.width) / 8)), ((float)((5 * Screen.height) / 6))));
+		r = new Rect(Screen.width / 16, Screen.height / 12, (7 * Screen.width) / 8, (5 * Screen.height) / 6);
 		r = GUI.Window(3, r, id => VSCWindowFunc(), System.String.Empty, style);
 	}
 	
@@ -1273,77 +1273,77 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  VSCWindowFunc()
 	{
 		GUI.FocusWindow(3);
-		Rect r = new Rect(((float)250), ((float)65), ((float)200), ((float)120));
+		Rect r = new Rect(250, 65, 200, 120);
 		GUIStyle styleImage = new GUIStyle();
 		GUI.BeginGroup(r, System.String.Empty);
-		r = new Rect(((float)0), ((float)0), ((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 5)));
+		r = new Rect(0, 0, Screen.width / 4, Screen.height / 5);
 		styleImage.normal.background = ((Texture2D)sceneimages[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)sceneimages), 
-			      checked(((int)scenarioIndex) - 1))]);
+			RuntimeServices.NormalizeArrayIndex(sceneimages, 
+			      scenarioIndex - 1)]);
 		GUI.Box(r, System.String.Empty, styleImage);
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-		              ((object)checked(((int)scenarioIndex) - 1)), 
-		              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+		              scenarioIndex - 1, 
+		              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 		{
 			GUI.Box(r, "Lock", lockStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)220), ((float)105), ((float)20), ((float)33));
+		r = new Rect(220, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)scenarioIndex) == 1)
+			if (scenarioIndex == 1)
 			{
 				scenarioIndex = 3;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) - 1);
+				scenarioIndex = scenarioIndex - 1;
 			}
 			// Scene and opponent step in opposite directions so that scene s always pairs with
 			// opponent 3 - s (1 with 2, 2 with 1, 3 with 0). Both wrap together.
-			if (((int)player2Photo) == 2)
+			if (player2Photo == 2)
 			{
 				player2Photo = 0;
 			}
 			else
 			{
-				player2Photo = checked(((int)player2Photo) + 1);
+				player2Photo = player2Photo + 1;
 			}
 		}
-		r = new Rect(((float)460), ((float)105), ((float)20), ((float)33));
+		r = new Rect(460, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)scenarioIndex) == 3)
+			if (scenarioIndex == 3)
 			{
 				scenarioIndex = 1;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) + 1);
+				scenarioIndex = scenarioIndex + 1;
 			}
-			if (((int)player2Photo) == 0)
+			if (player2Photo == 0)
 			{
 				player2Photo = 2;
 			}
 			else
 			{
-				player2Photo = checked(((int)player2Photo) - 1);
+				player2Photo = player2Photo - 1;
 			}
 		}
-		r = new Rect(((float)250), ((float)185), ((float)200), ((float)30));
-		GUI.Label(r, ((string)Illuminates.sceneIlluminates[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.sceneIlluminates), 
-			      checked(((int)scenarioIndex) - 1))]), 
+		r = new Rect(250, 185, 200, 30);
+		GUI.Label(r, Illuminates.sceneIlluminates[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.sceneIlluminates, 
+			      scenarioIndex - 1)], 
 			      frameStyle);
-		r = new Rect(((float)250), ((float)448), ((float)80), ((float)30));
+		r = new Rect(250, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1352,8 +1352,8 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			// Only the scene lock is checked before starting.
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-			              ((object)checked(((int)scenarioIndex) - 1)), 
-			              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+			              scenarioIndex - 1, 
+			              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 			{
 				return;
 			}
@@ -1361,25 +1361,25 @@ public class WelcomeGUI : MonoBehaviour
 			Game.isAIUsed = true;
 			// The opponent's photo index also serves as its AI level and indexes AINames and
 			// AIBalls, so those tables must share the 0..2 order.
-			Game.AILevel = ((int)player2Photo);
-			Game.player1Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "Name")), 
+			Game.AILevel = player2Photo;
+			Game.player1Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[playerIndex], "Name"), 
 				      typeof(string)));
-			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo"));
-			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball"));
-			Game.player2Name = ((string)Illuminates.AINames[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.AINames), 
-				      ((int)player2Photo))]);
-			Game.player2Photo = ((int)player2Photo);
-			Game.player2Ball = ((int)Illuminates.AIBalls[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.AIBalls), 
-				      ((int)player2Photo))]);
+			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
+			Game.player2Name = Illuminates.AINames[
+				RuntimeServices.NormalizeArrayIndex(Illuminates.AINames, 
+				      player2Photo)];
+			Game.player2Photo = player2Photo;
+			Game.player2Ball = Illuminates.AIBalls[
+				RuntimeServices.NormalizeArrayIndex(Illuminates.AIBalls, 
+				      player2Photo)];
 			Game.player1Sum = 0;
 			// Versus-computer always plays with bonus on and ignores the bonus mode choice.
 			Game.useBonus = true;
 			Game.passLevel = false;
-			Application.LoadLevel(((int)scenarioIndex));
+			Application.LoadLevel(scenarioIndex);
 		}
-		r = new Rect(((float)370), ((float)448), ((float)80), ((float)30));
+		r = new Rect(370, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "Back", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1388,55 +1388,55 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isVSComputer = false;
 		}
-		r = new Rect(((float)90), ((float)226), ((float)114), ((float)123));
+		r = new Rect(90, 226, 114, 123);
 		GUIStyle photoStyle = new GUIStyle();
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)114), ((float)25));
-			UnityRuntimeServices.Invoke(((object)typeof(GUI)), 
+			r = new Rect(0, 0, 114, 25);
+			UnityRuntimeServices.Invoke(typeof(GUI), 
 			                            "Label", 
-			                            new object[]{r, RuntimeServices.GetProperty(((object)players[playerIndex]), "Name"), frameStyle}, 
+			                            new object[]{r, RuntimeServices.GetProperty(players[playerIndex], "Name"), frameStyle}, 
 			                            typeof(MonoBehaviour));
-			r = new Rect(((float)9), ((float)40), ((float)96), ((float)70));
+			r = new Rect(9, 40, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
-				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")))]);
+				RuntimeServices.NormalizeArrayIndex(photographs, 
+				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo")))]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)454), ((float)226), ((float)114), ((float)123));
+		r = new Rect(454, 226, 114, 123);
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)114), ((float)25));
-			GUI.Label(r, ((string)Illuminates.AINames[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.AINames), 
-				      ((int)player2Photo))]), 
+			r = new Rect(0, 0, 114, 25);
+			GUI.Label(r, Illuminates.AINames[
+				RuntimeServices.NormalizeArrayIndex(Illuminates.AINames, 
+				      player2Photo)], 
 				      frameStyle);
-			r = new Rect(((float)9), ((float)40), ((float)96), ((float)70));
+			r = new Rect(9, 40, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
-				      ((int)player2Photo))]);
+				RuntimeServices.NormalizeArrayIndex(photographs, 
+				      player2Photo)]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 			// Example: AILock 2 marks opponents 0 and 1 as locked.
-			if (((int)AILock) > ((int)player2Photo))
+			if (AILock > player2Photo)
 			{
 				GUI.Box(r, "Lock", lockStyle);
 			}
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)50), ((float)380), ((float)600), ((float)30));
-		GUI.Label(r, ((string)Illuminates.AIIlluminates[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.AIIlluminates), 
-			      ((int)player2Photo))]), 
+		r = new Rect(50, 380, 600, 30);
+		GUI.Label(r, Illuminates.AIIlluminates[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.AIIlluminates, 
+			      player2Photo)], 
 			                                             frameStyle);
 	}
 	
 	public virtual void  MultiplePlayers()
 	{
 		GUIStyle boxStyle = new GUIStyle();
-		boxStyle.normal.background = ((Texture2D)multipleplayer_dialog);
+		boxStyle.normal.background = (Texture2D)multipleplayer_dialog;
 		Rect r;
-		r = checked(new Rect(((float)(((int)Screen.width) / 16)), ((float)(((int)Screen.height) / 12)), ((float)((7 * Screen.width) / 8)), ((float)((5 * Screen.height) / 6))));
+		r = new Rect(Screen.width / 16, Screen.height / 12, (7 * Screen.width) / 8, (5 * Screen.height) / 6);
 		r = GUI.Window(4, r, id => MPWindowFunc(), System.String.Empty, boxStyle);
 	}
 	
@@ -1447,59 +1447,59 @@ public class WelcomeGUI : MonoBehaviour
 	{
 		GUI.FocusWindow(4);
 		Rect r;
-		r = new Rect(((float)250), ((float)65), ((float)200), ((float)120));
+		r = new Rect(250, 65, 200, 120);
 		GUIStyle imageStyle = new GUIStyle();
 		GUI.BeginGroup(r, System.String.Empty);
-		r = new Rect(((float)0), ((float)0), ((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 5)));
+		r = new Rect(0, 0, Screen.width / 4, Screen.height / 5);
 		imageStyle.normal.background = ((Texture2D)sceneimages[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)sceneimages), 
-			      checked(((int)scenarioIndex) - 1))]);
+			RuntimeServices.NormalizeArrayIndex(sceneimages, 
+			      scenarioIndex - 1)]);
 		GUI.Box(r, System.String.Empty, imageStyle);
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-		              ((object)checked(((int)scenarioIndex) - 1)), 
-		              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+		              scenarioIndex - 1, 
+		              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 		{
 			GUI.Box(r, "Lock", lockStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)220), ((float)105), ((float)20), ((float)33));
+		r = new Rect(220, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)scenarioIndex) == 1)
+			if (scenarioIndex == 1)
 			{
 				scenarioIndex = 3;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) - 1);
+				scenarioIndex = scenarioIndex - 1;
 			}
 		}
-		r = new Rect(((float)460), ((float)105), ((float)20), ((float)33));
+		r = new Rect(460, 105, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)scenarioIndex) == 3)
+			if (scenarioIndex == 3)
 			{
 				scenarioIndex = 1;
 			}
 			else
 			{
-				scenarioIndex = checked(((int)scenarioIndex) + 1);
+				scenarioIndex = scenarioIndex + 1;
 			}
 		}
-		r = new Rect(((float)250), ((float)185), ((float)200), ((float)30));
-		GUI.Label(r, ((string)Illuminates.sceneIlluminates[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.sceneIlluminates), 
-			      checked(((int)scenarioIndex) - 1))]), 
+		r = new Rect(250, 185, 200, 30);
+		GUI.Label(r, Illuminates.sceneIlluminates[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.sceneIlluminates, 
+			      scenarioIndex - 1)], 
 			      frameStyle);
-		r = new Rect(((float)250), ((float)448), ((float)80), ((float)30));
+		r = new Rect(250, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1507,22 +1507,22 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", 
-			              ((object)checked(((int)scenarioIndex) - 1)), 
-			              ((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "sceneUnlock")))))
+			              scenarioIndex - 1, 
+			              RuntimeServices.GetProperty(players[playerIndex], "sceneUnlock"))))
 			{
 				return;
 			}
 			Game.isSingle = false;
 			Game.isAIUsed = false;
 			Game.useBonus = isbonusStandardMode;
-			Game.player1Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[playerIndex]), "Name")), 
+			Game.player1Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[playerIndex], "Name"), 
 				      typeof(string)));
-			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo"));
-			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball"));
+			Game.player1Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+			Game.player1Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
 			Game.player1Sum = 0;
 			// Guest values must match the defaults set when the dialog opens. The second player's
 			// running sum is reset only for a real profile.
-			if (((int)player2Index) == -1)
+			if (player2Index == -1)
 			{
 				Game.player2Name = "Guest";
 				Game.player2Photo = 6;
@@ -1530,15 +1530,15 @@ public class WelcomeGUI : MonoBehaviour
 			}
 			else
 			{
-				Game.player2Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[player2Index]), "Name")), 
+				Game.player2Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[player2Index], "Name"), 
 				          typeof(string)));
-				Game.player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[player2Index]), "Photo"));
-				Game.player2Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[player2Index]), "Ball"));
+				Game.player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[player2Index], "Photo"));
+				Game.player2Ball = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[player2Index], "Ball"));
 				Game.player2Sum = 0;
 			}
-			Application.LoadLevel(((int)scenarioIndex));
+			Application.LoadLevel(scenarioIndex);
 		}
-		r = new Rect(((float)370), ((float)448), ((float)80), ((float)30));
+		r = new Rect(370, 448, 80, 30);
 		if (GUI.Button(r, System.String.Empty + "Back", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1547,35 +1547,35 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isMultiplePlayers = false;
 		}
-		r = new Rect(((float)90), ((float)225), ((float)114), ((float)123));
+		r = new Rect(90, 225, 114, 123);
 		GUIStyle photoStyle = new GUIStyle();
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)114), ((float)25));
-			UnityRuntimeServices.Invoke(((object)typeof(GUI)), 
+			r = new Rect(0, 0, 114, 25);
+			UnityRuntimeServices.Invoke(typeof(GUI), 
 			                            "Label", 
-			                            new object[]{r, RuntimeServices.GetProperty(((object)players[playerIndex]), "Name"), frameStyle}, 
+			                            new object[]{r, RuntimeServices.GetProperty(players[playerIndex], "Name"), frameStyle}, 
 			                            typeof(MonoBehaviour));
-			r = new Rect(((float)9), ((float)40), ((float)96), ((float)70));
+			r = new Rect(9, 40, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
-				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")))]);
+				RuntimeServices.NormalizeArrayIndex(photographs, 
+				      RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo")))]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)479), ((float)225), ((float)114), ((float)123));
+		r = new Rect(479, 225, 114, 123);
 		GUI.BeginGroup(r);
 		{
-			r = new Rect(((float)0), ((float)0), ((float)114), ((float)25));
+			r = new Rect(0, 0, 114, 25);
 			GUI.Label(r, player2Name, frameStyle);
-			r = new Rect(((float)9), ((float)40), ((float)96), ((float)70));
+			r = new Rect(9, 40, 96, 70);
 			photoStyle.normal.background = ((Texture2D)photographs[
-				RuntimeServices.NormalizeArrayIndex(((System.Array)photographs), 
+				RuntimeServices.NormalizeArrayIndex(photographs, 
 				      player2Photo)]);
 			GUI.Box(r, System.String.Empty, photoStyle);
 		}
 		GUI.EndGroup();
-		r = new Rect(((float)445), ((float)255), ((float)33), ((float)20));
+		r = new Rect(445, 255, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_up))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1584,68 +1584,68 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			// Cycling needs at least one profile besides the current one. Up steps toward -1
 			// (guest), then wraps to the last profile. The current player's index is skipped once.
-			if (((int)players.Count) > ((int)1))
+			if (players.Count > 1)
 			{
-				player2Index = checked(((int)player2Index) - 1);
-				if (((int)player2Index) < (-1))
+				player2Index = player2Index - 1;
+				if (player2Index < -1)
 				{
-					player2Index = checked(((int)players.Count) - 1);
+					player2Index = players.Count - 1;
 				}
-				if (((int)player2Index) == ((int)playerIndex))
+				if (player2Index == playerIndex)
 				{
-					player2Index = checked(((int)player2Index) - 1);
+					player2Index = player2Index - 1;
 				}
 				// Example: 3 profiles, current 0. Down goes -1, then 1 (0 is skipped), then 2,
 				// then back to -1. Up from -1 goes to 2.
-				if (((int)player2Index) == (-1))
+				if (player2Index == -1)
 				{
 					player2Photo = 6;
 					player2Name = "Guest";
 				}
 				else
 				{
-					player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[player2Index]), "Photo"));
-					player2Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[player2Index]), 
-					              "Name")), 
+					player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[player2Index], "Photo"));
+					player2Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[player2Index], 
+					              "Name"), 
 					              typeof(string)));
 				}
 			}
 		}
-		r = new Rect(((float)445), ((float)290), ((float)33), ((float)20));
+		r = new Rect(445, 290, 33, 20);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_down))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			if (((int)players.Count) > ((int)1))
+			if (players.Count > 1)
 			{
 				// Down steps forward, skips the current player, and wraps past the end back to the
 				// guest.
-				player2Index = checked(((int)player2Index) + 1);
-				if (((int)player2Index) == ((int)playerIndex))
+				player2Index = player2Index + 1;
+				if (player2Index == playerIndex)
 				{
-					player2Index = checked(((int)player2Index) + 1);
+					player2Index = player2Index + 1;
 				}
-				if (!(((int)player2Index) < ((int)players.Count)))
+				if (!(player2Index < players.Count))
 				{
 					player2Index = -1;
 				}
-				if (((int)player2Index) == (-1))
+				if (player2Index == -1)
 				{
 					player2Photo = 6;
 					player2Name = "Guest";
 				}
 				else
 				{
-					player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[player2Index]), "Photo"));
-					player2Name = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(((object)players[player2Index]), 
-					              "Name")), 
+					player2Photo = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[player2Index], "Photo"));
+					player2Name = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(players[player2Index], 
+					              "Name"), 
 					              typeof(string)));
 				}
 			}
 		}
-		r = new Rect(((float)270), ((float)360), ((float)20), ((float)33));
+		r = new Rect(270, 360, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1654,7 +1654,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isbonusStandardMode = !isbonusStandardMode;
 		}
-		r = new Rect(((float)410), ((float)360), ((float)20), ((float)33));
+		r = new Rect(410, 360, 20, 33);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1664,15 +1664,15 @@ public class WelcomeGUI : MonoBehaviour
 			isbonusStandardMode = !isbonusStandardMode;
 		}
 		int bonusModeIndex = isbonusStandardMode ? 0 : 1;
-		r = new Rect(((float)300), ((float)360), ((float)100), ((float)30));
-		GUI.Box(r, ((string)Illuminates.bonusModeName[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.bonusModeName), 
-			      ((int)bonusModeIndex))]), 
+		r = new Rect(300, 360, 100, 30);
+		GUI.Box(r, Illuminates.bonusModeName[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.bonusModeName, 
+			      bonusModeIndex)], 
 			      frameStyle);
-		r = new Rect(((float)50), ((float)395), ((float)600), ((float)30));
-		GUI.Label(r, ((string)Illuminates.bonusModeIlluminate[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.bonusModeIlluminate), 
-			      ((int)bonusModeIndex))]), 
+		r = new Rect(50, 395, 600, 30);
+		GUI.Label(r, Illuminates.bonusModeIlluminate[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.bonusModeIlluminate, 
+			      bonusModeIndex)], 
 			      frameStyle);
 	}
 	
@@ -1682,16 +1682,16 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  Help1()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)help1_dialog);
+		style.normal.background = (Texture2D)help1_dialog;
 		Rect r;
-		r = checked(new Rect(((float)0), ((float)0), ((float)Screen.width), ((float)Screen.height)));
+		r = new Rect(0, 0, Screen.width, Screen.height);
 		r = GUI.Window(5, r, id => H1WindowFunc(), System.String.Empty, style);
 	}
 	
 	public virtual void  H1WindowFunc()
 	{
 		GUI.FocusWindow(5);
-		Rect r = checked(new Rect(((float)((3 * Screen.width) / 4)), ((float)((9 * Screen.height) / 10)), ((float)((int)Screen.width / 10)), ((float)(((int)Screen.height) / 20))));
+		Rect r = new Rect((3 * Screen.width) / 4, (9 * Screen.height) / 10, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1700,7 +1700,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isHelp1 = false;
 		}
-		r = checked(new Rect(((float)((7 * Screen.width) / 8)), ((float)((9 * Screen.height) / 10)), ((float)((int)Screen.width / 10)), ((float)(((int)Screen.height) / 20))));
+		r = new Rect((7 * Screen.width) / 8, (9 * Screen.height) / 10, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "Next", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1717,16 +1717,16 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  Help2()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)help2_dialog);
+		style.normal.background = (Texture2D)help2_dialog;
 		Rect r;
-		r = checked(new Rect(((float)0), ((float)0), ((float)Screen.width), ((float)Screen.height)));
+		r = new Rect(0, 0, Screen.width, Screen.height);
 		r = GUI.Window(6, r, id => H2WindowFunc(), System.String.Empty, style);
 	}
 	
 	public virtual void  H2WindowFunc()
 	{
 		GUI.FocusWindow(6);
-		Rect r = checked(new Rect(((float)((3 * Screen.width) / 4)), ((float)((9 * Screen.height) / 10)), ((float)((int)Screen.width / 10)), ((float)(((int)Screen.height) / 20))));
+		Rect r = new Rect((3 * Screen.width) / 4, (9 * Screen.height) / 10, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1735,7 +1735,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			isHelp2 = false;
 		}
-		r = checked(new Rect(((float)((7 * Screen.width) / 8)), ((float)((9 * Screen.height) / 10)), ((float)((int)Screen.width / 10)), ((float)(((int)Screen.height) / 20))));
+		r = new Rect((7 * Screen.width) / 8, (9 * Screen.height) / 10, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "Previous", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1746,113 +1746,113 @@ public class WelcomeGUI : MonoBehaviour
 			isHelp1 = true;
 		}
 		GUIStyle detailStyle = new GUIStyle();
-		detailStyle.fixedHeight = ((float)25);
+		detailStyle.fixedHeight = 25;
 		detailStyle.font = textFont;
 		// The text colour alternates by parity of the selected index, so neighbouring icons read
 		// differently. The default index 15 uses the odd colour.
 		if (bonusIndex % 2 == 0)
 		{
-			detailStyle.normal.textColor = new Color(((float)0.7), ((float)0.87), ((float)0.415));
+			detailStyle.normal.textColor = new Color(0.7f, 0.87f, 0.415f);
 		}
 		else
 		{
-			detailStyle.normal.textColor = new Color(((float)0.945), ((float)0.5), ((float)0.674));
+			detailStyle.normal.textColor = new Color(0.945f, 0.5f, 0.674f);
 		}
 		detailStyle.alignment = TextAnchor.MiddleCenter;
-		r = new Rect(((float)32), ((float)450), ((float)700), ((float)50));
-		GUI.TextArea(r, ((string)Illuminates.bonusIlluminates[
-			RuntimeServices.NormalizeArrayIndex(((System.Array)Illuminates.bonusIlluminates), 
-			      ((int)bonusIndex))]), 
+		r = new Rect(32, 450, 700, 50);
+		GUI.TextArea(r, Illuminates.bonusIlluminates[
+			RuntimeServices.NormalizeArrayIndex(Illuminates.bonusIlluminates, 
+			      bonusIndex)], 
 			      detailStyle);
 		GUIStyle bonusStyle = new GUIStyle();
 		// The icons sit in two rows: even indices on the lower row (y 311) and odd on the upper (y
 		// 175), stepping right about 80 px per pair.
-		r = new Rect(((float)78), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[0]);
+		r = new Rect(78, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[0];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 0;
 		}
-		r = new Rect(((float)78), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[1]);
+		r = new Rect(78, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[1];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 1;
 		}
-		r = new Rect(((float)158), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[2]);
+		r = new Rect(158, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[2];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 2;
 		}
-		r = new Rect(((float)161), ((float)174), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[3]);
+		r = new Rect(161, 174, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[3];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 3;
 		}
-		r = new Rect(((float)238), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[4]);
+		r = new Rect(238, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[4];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 4;
 		}
-		r = new Rect(((float)242), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[5]);
+		r = new Rect(242, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[5];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 5;
 		}
-		r = new Rect(((float)319), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[6]);
+		r = new Rect(319, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[6];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 6;
 		}
-		r = new Rect(((float)324), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[7]);
+		r = new Rect(324, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[7];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 7;
 		}
-		r = new Rect(((float)397), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[8]);
+		r = new Rect(397, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[8];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 8;
 		}
-		r = new Rect(((float)405), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[9]);
+		r = new Rect(405, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[9];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 9;
 		}
-		r = new Rect(((float)478), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[10]);
+		r = new Rect(478, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[10];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 10;
 		}
-		r = new Rect(((float)487), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[11]);
+		r = new Rect(487, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[11];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 11;
 		}
-		r = new Rect(((float)558), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[12]);
+		r = new Rect(558, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[12];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 12;
 		}
-		r = new Rect(((float)569), ((float)175), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[13]);
+		r = new Rect(569, 175, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[13];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 13;
 		}
-		r = new Rect(((float)635), ((float)311), ((float)50), ((float)50));
-		bonusStyle.normal.background = ((Texture2D)bonusimages[14]);
+		r = new Rect(635, 311, 50, 50);
+		bonusStyle.normal.background = (Texture2D)bonusimages[14];
 		if (GUI.Button(r, System.String.Empty, bonusStyle))
 		{
 			bonusIndex = 14;
@@ -1862,8 +1862,8 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  Option()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)option_dialog);
-		Rect r = new Rect(((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 4)), ((float)(((int)Screen.width) / 2)), ((float)(((int)Screen.height) / 2)));
+		style.normal.background = (Texture2D)option_dialog;
+		Rect r = new Rect(Screen.width / 4, Screen.height / 4, Screen.width / 2, Screen.height / 2);
 		r = GUI.Window(7, r, id => OWindowFunc(), System.String.Empty, style);
 	}
 	
@@ -1875,11 +1875,11 @@ public class WelcomeGUI : MonoBehaviour
 	{
 		GUI.FocusWindow(7);
 		Rect r;
-		r = checked(new Rect(((float)(((int)Screen.width) / 10 + 15)), ((float)(((int)Screen.height) / 10 + 12)), ((float)((3 * Screen.width) / 8 - 30)), ((float)(((int)Screen.height) / 20))));
-		((AudioSource)audio).volume = GUI.HorizontalSlider(r, ((AudioSource)audio).volume, ((float)0), ((float)1));
-		r = checked(new Rect(((float)(((int)Screen.width) / 10 + 15)), ((float)(11 * Screen.height / 60 - 2)), ((float)((3 * Screen.width) / 8 - 30)), ((float)(((int)Screen.height) / 20))));
-		Game.soundVolume = GUI.HorizontalSlider(r, ((float)Game.soundVolume), ((float)0), ((float)1));
-		r = checked(new Rect(((float)(((int)Screen.width) / 5 + 17)), ((float)(4 * Screen.height / 16 - 14)), ((float)((3 * Screen.width / 80) - 5)), ((float)(Screen.height / 20 - 5))));
+		r = new Rect(Screen.width / 10 + 15, Screen.height / 10 + 12, (3 * Screen.width) / 8 - 30, Screen.height / 20);
+		audio.volume = GUI.HorizontalSlider(r, audio.volume, 0, 1);
+		r = new Rect(Screen.width / 10 + 15, 11 * Screen.height / 60 - 2, (3 * Screen.width) / 8 - 30, Screen.height / 20);
+		Game.soundVolume = GUI.HorizontalSlider(r, Game.soundVolume, 0, 1);
+		r = new Rect(Screen.width / 5 + 17, 4 * Screen.height / 16 - 14, (3 * Screen.width / 80) - 5, Screen.height / 20 - 5);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_left))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1888,7 +1888,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			QualitySettings.DecreaseLevel();
 		}
-		r = checked(new Rect(((float)((7 * Screen.width) / 16 - 10)), ((float)(4 * ((int)Screen.height) / 16 - 14)), ((float)((3 * Screen.width / 80) - 5)), ((float)(Screen.height / 20 - 5))));
+		r = new Rect((7 * Screen.width) / 16 - 10, 4 * Screen.height / 16 - 14, (3 * Screen.width / 80) - 5, Screen.height / 20 - 5);
 		if (GUI.Button(r, System.String.Empty, arrowStyle_right))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1897,15 +1897,15 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               typeof(MonoBehaviour));
 			QualitySettings.IncreaseLevel();
 		}
-		r = checked(new Rect(((float)((19 * Screen.width) / 80 + 2)), ((float)(4 * ((int)Screen.height) / 16 - 16)), ((float)((int)Screen.width / 5 - 8)), ((float)(Screen.height / 20 - 3))));
+		r = new Rect((19 * Screen.width) / 80 + 2, 4 * Screen.height / 16 - 16, Screen.width / 5 - 8, Screen.height / 20 - 3);
 		// Shows the quality level by its enum name.
 		GUI.Box(r, System.String.Empty + ((System.Enum)QualitySettings.currentLevel), frameStyle);
-		r = checked(new Rect(((float)((13 * Screen.width) / 80 + 5)), ((float)(7 * Screen.height / 20 - 32)), ((float)((3 * Screen.width / 80) - 9)), ((float)(Screen.height / 20 - 9))));
+		r = new Rect((13 * Screen.width) / 80 + 5, 7 * Screen.height / 20 - 32, (3 * Screen.width / 80) - 9, Screen.height / 20 - 9);
 		GUIStyle toggleStyle = new GUIStyle();
-		toggleStyle.normal.background = ((Texture2D)toggleoff);
-		toggleStyle.onNormal.background = ((Texture2D)toggleon);
+		toggleStyle.normal.background = (Texture2D)toggleoff;
+		toggleStyle.onNormal.background = (Texture2D)toggleon;
 		isFullScreen = GUI.Toggle(r, isFullScreen, System.String.Empty, toggleStyle);
-		Rect exitRect = new Rect(((float)185), ((float)234), ((float)80), ((float)30));
+		Rect exitRect = new Rect(185, 234, 80, 30);
 		if (GUI.Button(exitRect, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -1916,10 +1916,10 @@ public class WelcomeGUI : MonoBehaviour
 			// OK applies fullscreen and persists both volumes. Sound volume was already written
 			// live by the slider above.
 			Screen.fullScreen = isFullScreen;
-			Game.musicVolume = ((float)((AudioSource)audio).volume);
+			Game.musicVolume = audio.volume;
 			Game.WriteData();
 		}
-		exitRect = new Rect(((float)285), ((float)234), ((float)80), ((float)30));
+		exitRect = new Rect(285, 234, 80, 30);
 		if (GUI.Button(exitRect, System.String.Empty + "Cancel", buttonStyle))
 		{
 			// Cancel restores sound volume, music volume and quality level. The fullscreen choice
@@ -1930,7 +1930,7 @@ public class WelcomeGUI : MonoBehaviour
 			                                                               "PlayPopup", 
 			                                                               new object[0], 
 			                                                               typeof(MonoBehaviour));
-			((AudioSource)audio).volume = ((float)Game.musicVolume);
+			audio.volume = Game.musicVolume;
 			QualitySettings.currentLevel = preQualityLevel;
 		}
 	}
@@ -1938,8 +1938,8 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  HighScore()
 	{
 		GUIStyle boxStyle = new GUIStyle();
-		boxStyle.normal.background = ((Texture2D)top10_dialog);
-		Rect boxRect = new Rect(((float)(((int)Screen.width) / 4)), ((float)(((int)Screen.height) / 6)), ((float)(((int)Screen.width) / 2)), ((float)((2 * Screen.height) / 3)));
+		boxStyle.normal.background = (Texture2D)top10_dialog;
+		Rect boxRect = new Rect(Screen.width / 4, Screen.height / 6, Screen.width / 2, (2 * Screen.height) / 3);
 		Rect r = GUI.Window(8, boxRect, id => HSWindowFunc(), System.String.Empty, boxStyle);
 	}
 	
@@ -1953,36 +1953,36 @@ public class WelcomeGUI : MonoBehaviour
 		Rect r;
 		r = default(Rect);
 		GUIStyle rankStyle = new GUIStyle();
-		rankStyle.fixedWidth = ((float)checked((int)((9 * Screen.width) / 40)));
-		rankStyle.fixedHeight = ((float)checked((int)(((int)Screen.height) / 20 - 4)));
+		rankStyle.fixedWidth = (9 * Screen.width) / 40;
+		rankStyle.fixedHeight = Screen.height / 20 - 4;
 		rankStyle.font = textFont;
 		rankStyle.normal.textColor = Color.white;
 		rankStyle.alignment = TextAnchor.MiddleCenter;
 		string[] names = new string[10];
 		int j = 0;
-		for (; ((int)j) < 10; j = checked(((int)j) + 1))
+		for (; j < 10; j = j + 1)
 		{
-			names[j] = ((string)RuntimeServices.Coerce(((object)RuntimeServices.GetProperty(RuntimeServices.GetSlice(this, "top10", new object[]{j}), "Name")), 
+			names[j] = ((string)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetSlice(this, "top10", new object[]{j}), "Name"), 
 			            typeof(string)));
 		}
-		r = checked(new Rect(((float)(((int)Screen.width) / 16 - 62)), ((float)(((int)Screen.height) / 12 + 28)), ((float)((9 * Screen.width) / 40)), ((float)(((int)Screen.height) / 2))));
+		r = new Rect(Screen.width / 16 - 62, Screen.height / 12 + 28, (9 * Screen.width) / 40, Screen.height / 2);
 		GUI.BeginGroup(r);
-		r = new Rect(((float)0), ((float)0), ((float)checked((int)((9 * Screen.width) / 40))), ((float)(((int)Screen.height) / 2)));
+		r = new Rect(0, 0, (9 * Screen.width) / 40, Screen.height / 2);
 		GUI.SelectionGrid(r, 0, names, 1, rankStyle);
 		GUI.EndGroup();
 		string[] scores = new string[10];
 		j = 0;
-		for (; ((int)j) < 10; j = checked(((int)j) + 1))
+		for (; j < 10; j = j + 1)
 		{
-			scores[j] = ((object)RuntimeServices.GetProperty(RuntimeServices.GetSlice(this, "top10", new object[]{j}), "totalScore")).ToString();
+			scores[j] = RuntimeServices.GetProperty(RuntimeServices.GetSlice(this, "top10", new object[]{j}), "totalScore").ToString();
 		}
-		rankStyle.fixedWidth = ((float)(((int)Screen.width) / 10));
-		r = checked(new Rect(((float)(27 * Screen.width / 80 - 25)), ((float)(((int)Screen.height) / 12 + 28)), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 2))));
+		rankStyle.fixedWidth = Screen.width / 10;
+		r = new Rect(27 * Screen.width / 80 - 25, Screen.height / 12 + 28, Screen.width / 10, Screen.height / 2);
 		GUI.BeginGroup(r);
-		r = new Rect(((float)0), ((float)0), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 2)));
+		r = new Rect(0, 0, Screen.width / 10, Screen.height / 2);
 		GUI.SelectionGrid(r, 0, scores, 1, rankStyle);
 		GUI.EndGroup();
-		Rect confirmRect = new Rect(((float)(((int)Screen.width) / 5)), ((float)(3 * ((int)Screen.height) / 5 - 11)), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 20)));
+		Rect confirmRect = new Rect(Screen.width / 5, 3 * Screen.height / 5 - 11, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(confirmRect, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -2000,15 +2000,15 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  AreYouSure()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)areyousure_dialog);
-		Rect r = checked(new Rect(((float)((5 * Screen.width) / 16)), ((float)(((int)Screen.height) / 3)), ((float)((3 * Screen.width) / 8)), ((float)(((int)Screen.height) / 3))));
+		style.normal.background = (Texture2D)areyousure_dialog;
+		Rect r = new Rect((5 * Screen.width) / 16, Screen.height / 3, (3 * Screen.width) / 8, Screen.height / 3);
 		r = GUI.Window(10, r, id => AREWindowFunc(), System.String.Empty, style);
 	}
 	
 	public virtual void  AREWindowFunc()
 	{
 		GUI.FocusWindow(10);
-		Rect r = new Rect(((float)(((int)Screen.width) / 16)), ((float)(((int)Screen.height) / 4)), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 20)));
+		Rect r = new Rect(Screen.width / 16, Screen.height / 4, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -2029,10 +2029,10 @@ public class WelcomeGUI : MonoBehaviour
 				startPlayerIndex = 0;
 				Game.currentPlayer = playerIndex;
 				Game.startPlayerIndex = startPlayerIndex;
-				if (((int)players.Count) > ((int)0))
+				if (players.Count > 0)
 				{
-					playerPhotoIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Photo")));
-					playerBallIndex = ((int)RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((object)players[playerIndex]), "Ball")));
+					playerPhotoIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Photo"));
+					playerBallIndex = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(players[playerIndex], "Ball"));
 				}
 				else
 				{
@@ -2045,7 +2045,7 @@ public class WelcomeGUI : MonoBehaviour
 				Game.WriteData();
 			}
 		}
-		r = new Rect(((float)checked((int)((17 * Screen.width) / 80))), ((float)(((int)Screen.height) / 4)), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 20)));
+		r = new Rect((17 * Screen.width) / 80, Screen.height / 4, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "Cancel", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
@@ -2061,8 +2061,8 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  NameAlreadyExist()
 	{
 		GUIStyle style = new GUIStyle();
-		style.normal.background = ((Texture2D)namealreadyexist_dialog);
-		Rect r = checked(new Rect(((float)((5 * Screen.width) / 16)), ((float)(((int)Screen.height) / 3)), ((float)((3 * Screen.width) / 8)), ((float)(((int)Screen.height) / 3))));
+		style.normal.background = (Texture2D)namealreadyexist_dialog;
+		Rect r = new Rect((5 * Screen.width) / 16, Screen.height / 3, (3 * Screen.width) / 8, Screen.height / 3);
 		r = GUI.Window(11, r, id => NAEWindowFunc(), System.String.Empty, style);
 	}
 	
@@ -2073,7 +2073,7 @@ public class WelcomeGUI : MonoBehaviour
 	public virtual void  NAEWindowFunc()
 	{
 		GUI.FocusWindow(11);
-		Rect r = new Rect(((float)checked((int)((11 * Screen.width) / 80))), ((float)(((int)Screen.height) / 4)), ((float)(((int)Screen.width) / 10)), ((float)(((int)Screen.height) / 20)));
+		Rect r = new Rect((11 * Screen.width) / 80, Screen.height / 4, Screen.width / 10, Screen.height / 20);
 		if (GUI.Button(r, System.String.Empty + "OK", buttonStyle))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), 
