@@ -70,7 +70,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		// Keeps the Level's array itself, so the pin y values written later change the Level's
 		// data.
 		vecArray = ((UnityEngine.Vector3[])(Level.vec3Array ));
-		this.single = ((bool) Game.isSingle );
+		this.single = Game.isSingle;
 		// Starts disabled, so Update and OnGUI run only while ShowBonus has the panel open.
 		enabled = false;
 		laterStyle.normal.background = ((UnityEngine.Texture2D)(laternormal ));
@@ -78,7 +78,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		textStyle.font = textFont;
 		textStyle.normal.textColor = UnityEngine.Color.white;
 		textStyle.alignment = UnityEngine.TextAnchor.MiddleCenter;
-		pictures = ((UnityEngine.Texture[])(((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).photographs ));
+		pictures = ((UnityEngine.Texture[])(((Level)GetComponent(typeof(Level))).photographs ));
 		isShowGUIMovie = false;
 	}
 	
@@ -149,7 +149,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				{
 					shockTime = 1.5F;
 					hintTime = 10;
-					UnityScript.Lang.UnityRuntimeServices.Invoke((object)((UnityEngine.GameObject)UnityEngine.GameObject.Find("SoundEffect")).GetComponent(typeof(SoundEffect)), "PlayShock", new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("SoundEffect").GetComponent(typeof(SoundEffect)), "PlayShock", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 			}
 		}
@@ -167,12 +167,10 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		// to Player2Bonuses and these static lists are never touched.
 		if (!this.single)
 		{
-			who = global::System.Convert.ToInt32(Level.whosPlaying );
+			who = Level.whosPlaying;
 			if (who == 1)
 			{
-				bool b;
-				b = global::System.Convert.ToBoolean(UnityScript.Lang.UnityRuntimeServices.Invoke((object)((UnityEngine.Component)this).GetComponent(typeof(Player2Bonuses)), "AddBonus", new object[]{itype}, typeof(UnityEngine.MonoBehaviour)));
-				return b;
+				return global::System.Convert.ToBoolean(UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Player2Bonuses)), "AddBonus", new object[]{itype}, typeof(UnityEngine.MonoBehaviour)));
 			}
 		}
 		{
@@ -183,7 +181,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			{
 				if (LevelBonuses.goodbonusArray.length < 5)
 				{
-					LevelBonuses.goodbonusArray.Add((object)(itype));
+					LevelBonuses.goodbonusArray.Add(itype);
 				}
 				else
 				{
@@ -195,7 +193,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			{
 				if (LevelBonuses.badbonusArray.length < 5)
 				{
-					LevelBonuses.badbonusArray.Add((object)(itype));
+					LevelBonuses.badbonusArray.Add(itype);
 				}
 				else
 				{
@@ -233,7 +231,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			{
 				this.isbadbonusUsed = true;
 				this.badbonusType = itype;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((UnityEngine.Component)this).GetComponent(typeof(Player2Bonuses)), "UseBadBonus", new object[]{itype}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Player2Bonuses)), "UseBadBonus", new object[]{itype}, typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		this.UseBonuses(itype);
@@ -243,11 +241,11 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 	{
 		if (itype == 0)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "SetBigBall", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "SetBigBall", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 1)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "SetSmallBall", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "SetSmallBall", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 2)
 		{
@@ -256,7 +254,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			int size = 0;
 			for (int i = 0; i < 10; i++)
 			{
-				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetBigBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
+				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetBigBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
 				if (size == 1)
 				{
 					// Each value in vecArray here is the pin's y position from the Level; 0.9 goes
@@ -268,14 +266,14 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 					vecArray[i].y = 1.287F;
 				}
 			}
-			((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).centerOfGravity = ((float) ((size == 1) ? 0.7817F : 1.116F ));
+			((Level)GetComponent(typeof(Level))).centerOfGravity = (size == 1) ? 0.7817F : 1.116F;
 		}
 		else if (itype == 3)
 		{
 			int size = 0;
 			for (int i = 0; i < 10; i++)
 			{
-				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetSmallBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
+				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetSmallBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
 				if (size == 1)
 				{
 					vecArray[i].y = 0.9F;
@@ -285,42 +283,42 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 					vecArray[i].y = 0.52F;
 				}
 			}
-			((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).centerOfGravity = ((float) ((size == 1) ? 0.7817F : 0.454F ));
+			((Level)GetComponent(typeof(Level))).centerOfGravity = (size == 1) ? 0.7817F : 0.454F;
 		}
 		else if (itype == 4)
 		{
 			for (int i = 0; i < 10; i++)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetLightBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetLightBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else if (itype == 5)
 		{
 			for (int i = 0; i < 10; i++)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetHeavyBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetHeavyBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else if (itype == 6)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "DecDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "DecDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 7)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "AccDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "AccDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 8)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "DecPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "DecPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 9)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "AccPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "AccPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 10)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "AssistanceLine", new object[0], typeof(UnityEngine.MonoBehaviour));
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "AssistantlineUsed", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "AssistanceLine", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "AssistantlineUsed", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 11)
 		{
@@ -331,7 +329,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			// Only this obstacle sets the flag, so Explosion pushes bonusMaterial0 and 1 only when
 			// they are blocks.
 			this.isObstacleUsed = true;
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "ObstacleUsed", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "ObstacleUsed", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 12)
 		{
@@ -350,7 +348,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		}
 		else if (itype == 14)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "Bomb", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "Bomb", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 	}
 	
@@ -381,7 +379,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				{
 					this.isbadbonusUsed = false;
 					this.UndoBonuses(this.badbonusType);
-					UnityScript.Lang.UnityRuntimeServices.Invoke((object)((UnityEngine.Component)this).GetComponent(typeof(Player2Bonuses)), "UnuseBadBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Player2Bonuses)), "UnuseBadBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 			}
 		}
@@ -395,18 +393,18 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 	{
 		if (itype == 0)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "SetSmallBallImmediately", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "SetSmallBallImmediately", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 1)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "SetBigBallImmediately", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "SetBigBallImmediately", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 2)
 		{
 			int size = 0;
 			for (int i = 0; i < 10; i++)
 			{
-				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetSmallBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
+				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetSmallBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
 				if (size == 1)
 				{
 					vecArray[i].y = 0.9F;
@@ -416,14 +414,14 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 					vecArray[i].y = 0.52F;
 				}
 			}
-			((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).centerOfGravity = ((float) ((size == 1) ? 0.7817F : 0.454F ));
+			((Level)GetComponent(typeof(Level))).centerOfGravity = (size == 1) ? 0.7817F : 0.454F;
 		}
 		else if (itype == 3)
 		{
 			int size = 0;
 			for (int i = 0; i < 10; i++)
 			{
-				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetBigBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
+				size = global::System.Convert.ToInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetBigBottle", new object[0], typeof(UnityEngine.MonoBehaviour)));
 				if (size == 1)
 				{
 					vecArray[i].y = 0.9F;
@@ -433,42 +431,42 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 					vecArray[i].y = 1.287F;
 				}
 			}
-			((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))).centerOfGravity = ((float) ((size == 1) ? 0.7817F : 1.116F ));
+			((Level)GetComponent(typeof(Level))).centerOfGravity = (size == 1) ? 0.7817F : 1.116F;
 		}
 		else if (itype == 4)
 		{
 			for (int i = 0; i < 10; i++)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetHeavyBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetHeavyBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else if (itype == 5)
 		{
 			for (int i = 0; i < 10; i++)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetLightBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i}), "GetComponent", new object[]{typeof(Bottle)}), "SetLightBottle", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else if (itype == 6)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "AccDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "AccDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 7)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "DecDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "DecDirFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 8)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "AccPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "AccPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 9)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "DecPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "DecPowFactor", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 10)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "UndoAssistanceLine", new object[0], typeof(UnityEngine.MonoBehaviour));
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "AssistantlineUnused", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "UndoAssistanceLine", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "AssistantlineUnused", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 11)
 		{
@@ -477,7 +475,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Destroy(this.bonusMaterial0);
 			UnityEngine.Object.Destroy(this.bonusMaterial1);
 			this.isObstacleUsed = false;
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "ObstacleUnused", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "ObstacleUnused", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (itype == 12)
 		{
@@ -490,7 +488,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		}
 		else if (itype == 14)
 		{
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(Ball)), "UndoBomb", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(Ball)), "UndoBomb", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 	}
 	
@@ -520,7 +518,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		{
 			for (i = 0; i < 10; i++)
 			{
-				object bottle = Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i});
+				object bottle = Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i});
 				if (System.Convert.ToSingle(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(bottle, "transform"), "position"), "y")) > 0)
 				{
 					UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetProperty(bottle, "rigidbody"), "AddExplosionForce", new object[]{500, pos, 8, 1}, typeof(UnityEngine.MonoBehaviour));
@@ -536,7 +534,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			}
 			for (i = 0; i < 10; i++)
 			{
-				object bottle = Boo.Lang.Runtime.RuntimeServices.GetSlice(((UnityEngine.Component)this).GetComponent(typeof(Level)), "bottleArray", new object[]{i});
+				object bottle = Boo.Lang.Runtime.RuntimeServices.GetSlice(GetComponent(typeof(Level)), "bottleArray", new object[]{i});
 				if (System.Convert.ToSingle(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(bottle, "transform"), "position"), "y")) > 0)
 				{
 					UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetProperty(bottle, "rigidbody"), "AddExplosionForce", new object[]{2000, pos, 10, 1F}, typeof(UnityEngine.MonoBehaviour));
@@ -560,17 +558,17 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			else
 			{
 				this.enabled = true;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "Disable", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "Disable", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else if (!good)
 		{
 			// The ball stays disabled while a bad item is chosen. When there is nothing to choose,
 			// control goes straight back to the Level through ChangeBonus.
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "Disable", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "Disable", new object[0], typeof(UnityEngine.MonoBehaviour));
 			if (LevelBonuses.badbonusArray.length == 0 || this.isbadbonusUsed)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))), "ChangeBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Level)), "ChangeBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 			else
 			{
@@ -583,7 +581,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			if (LevelBonuses.goodbonusArray.length == 0 || this.isgoodbonusUsed)
 			{
 				this.GenerateBonuses();
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 			else
 			{
@@ -603,18 +601,18 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 		{
 			this.enabled = false;
 			this.GenerateBonuses();
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (!goodBonus)
 		{
 			this.enabled = false;
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))), "ChangeBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Level)), "ChangeBonus", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (goodBonus)
 		{
 			this.enabled = false;
 			this.GenerateBonuses();
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object)this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.theBall.GetComponent(typeof(BallControler)), "Enable", new object[0], typeof(UnityEngine.MonoBehaviour));
 		}
 	}
 	
@@ -637,7 +635,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			{
 				// Even with nothing spawned, the AI is told the count is 0 along with the
 				// positions left from the last call.
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "BonusesGenerated", new object[]{index, this.bonusVec0.x, this.bonusVec1.x, this.bonusVec2.x}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "BonusesGenerated", new object[]{index, this.bonusVec0.x, this.bonusVec1.x, this.bonusVec2.x}, typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		else
@@ -649,7 +647,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus0 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec0, quaternion)));
 				((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus0.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				index = 1;
 			}
 			else if (!(direction > 2))
@@ -658,7 +656,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus0 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec0, quaternion)));
 				((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus0.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				// Each later item moves at most 1 to either side of the one before it; only the
 				// third is clamped to plus or minus 2.45, so the second can sit up to 2 off
 				// centre.
@@ -667,7 +665,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus1 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec1, quaternion)));
 				((BonusScript)(this.bonus1.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus1.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus1.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				index = 2;
 			}
 			else
@@ -676,13 +674,13 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus0 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec0, quaternion)));
 				((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus0.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus0.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				randomOffset = UnityEngine.Random.Range(randomOffset-1, randomOffset+1);
 				this.bonusVec1 = new UnityEngine.Vector3(randomOffset, 0.6F, 0);
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus1 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec1, quaternion)));
 				((BonusScript)(this.bonus1.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus1.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus1.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				randomOffset = UnityEngine.Random.Range(randomOffset-1, randomOffset+1);
 				if (randomOffset > 2.45F)
 				{
@@ -696,12 +694,12 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 				quaternion = quaternion * UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), UnityEngine.Vector3.forward);
 				this.bonus2 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(this.bonus, this.bonusVec2, quaternion)));
 				((BonusScript)(this.bonus2.GetComponent(typeof(BonusScript)))).level = gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((BonusScript)(this.bonus2.GetComponent(typeof(BonusScript)))), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(this.bonus2.GetComponent(typeof(BonusScript)), "SetType", new object[]{this.GenerateType()}, typeof(UnityEngine.MonoBehaviour));
 				index = 3;
 			}
 			if (!this.single)
 			{
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((AIScript)(((UnityEngine.Component)this).GetComponent(typeof(AIScript)))), "BonusesGenerated", new object[]{index, this.bonusVec0.x, this.bonusVec1.x, this.bonusVec2.x}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(AIScript)), "BonusesGenerated", new object[]{index, this.bonusVec0.x, this.bonusVec1.x, this.bonusVec2.x}, typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 	}
@@ -866,7 +864,7 @@ public class LevelBonuses : UnityEngine.MonoBehaviour
 			{
 				this.HideBonus();
 				this.isShowGUIMovie = false;
-				UnityScript.Lang.UnityRuntimeServices.Invoke((object)((Level)(((UnityEngine.Component)this).GetComponent(typeof(Level)))), "ShowPlayerBonus", new object[]{0, this.bonusChosen}, typeof(UnityEngine.MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(Level)), "ShowPlayerBonus", new object[]{0, this.bonusChosen}, typeof(UnityEngine.MonoBehaviour));
 			}
 		}
 		if (this.isShowBonusName)

@@ -83,13 +83,13 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
     /// </summary>
     public void Start() {
         this.enabled = false;
-        this.boolArray = (typeof(bool[]).Equals(null) ? (bool[])null : ((bool[])Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(this.GetComponent(typeof(Level)), "boolArray"), typeof(bool[]))));
-        this.laterStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laternormal) ? ((UnityEngine.Texture2D)this.laternormal) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laternormal, typeof(UnityEngine.Texture2D))));
-        this.laterStyle.hover.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laterhover) ? ((UnityEngine.Texture2D)this.laterhover) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laterhover, typeof(UnityEngine.Texture2D))));
+        this.boolArray = (bool[])Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(this.GetComponent(typeof(Level)), "boolArray"), typeof(bool[]));
+        this.laterStyle.normal.background = (UnityEngine.Texture2D)this.laternormal;
+        this.laterStyle.hover.background = (UnityEngine.Texture2D)this.laterhover;
         this.textStyle.font = this.textFont;
         this.textStyle.normal.textColor = UnityEngine.Color.white;
         this.textStyle.alignment = UnityEngine.TextAnchor.MiddleCenter;
-        this.pictures = (typeof(UnityEngine.Texture[]).Equals(null) ? (UnityEngine.Texture[])null : ((UnityEngine.Texture[])Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(this.GetComponent(typeof(Level)), "photographs"), typeof(UnityEngine.Texture[]))));
+        this.pictures = (UnityEngine.Texture[])Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(this.GetComponent(typeof(Level)), "photographs"), typeof(UnityEngine.Texture[]));
         this.isShowGUIMovie = false;
     }
 
@@ -155,12 +155,12 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     if (!this.goodBonus) {
                         // The bonus type is read before RemoveAt. After removal, the index refers
                         // to the next entry.
-                        this.bonusChosen = ((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.badbonusArray[this.theIndexAIChosen]));
-                        this.UseBonus(((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.badbonusArray[this.theIndexAIChosen])));
+                        this.bonusChosen = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.badbonusArray[this.theIndexAIChosen]);
+                        this.UseBonus(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.badbonusArray[this.theIndexAIChosen]));
                         Player2Bonuses.badbonusArray.RemoveAt(this.theIndexAIChosen);
                     } else if (this.theIndexAIChosen < Player2Bonuses.goodbonusArray.length) {
-                        this.bonusChosen = ((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.goodbonusArray[this.theIndexAIChosen]));
-                        this.UseBonus(((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.goodbonusArray[this.theIndexAIChosen])));
+                        this.bonusChosen = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.goodbonusArray[this.theIndexAIChosen]);
+                        this.UseBonus(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Player2Bonuses.goodbonusArray[this.theIndexAIChosen]));
                         Player2Bonuses.goodbonusArray.RemoveAt(this.theIndexAIChosen);
                     } else {
                         this.HideBonus();
@@ -168,7 +168,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     }
                     this.showAIBonusesChosen = false;
                     this.isShowGUIMovie = true;
-                    this.movieStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)this.bonusChosen)]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)this.bonusChosen)]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)this.bonusChosen)], typeof(UnityEngine.Texture2D))));
+                    this.movieStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[this.bonusChosen];
                     // The starting rect sets the flying icon's origin at the slot the computer
                     // picked. Only the y value changes per slot, and originalY keeps it for the
                     // per-frame speed used in OnGUI.
@@ -306,7 +306,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         UnityEngine.GUIStyle iconStyle = new UnityEngine.GUIStyle();
         UnityScript.Lang.Array bonusArray = ((UnityScript.Lang.Array)null);
         UnityEngine.GUIStyle laterBoxStyle = new UnityEngine.GUIStyle();
-        frameStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusFrame) ? ((UnityEngine.Texture2D)this.bonusFrame) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusFrame, typeof(UnityEngine.Texture2D))));
+        frameStyle.normal.background = (UnityEngine.Texture2D)this.bonusFrame;
         bonusArray = (!this.goodBonus ? Player2Bonuses.badbonusArray : Player2Bonuses.goodbonusArray);
         // OnGUI runs for several events a frame, so time moves on only at the repaint.
         float frameTime = (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint) ? UnityEngine.Time.deltaTime : 0;
@@ -325,7 +325,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         if (this.isShowGUIMovie) {
             if (!this.isAIPlaying) UnityEngine.GUI.Box((rect), string.Empty, (this.laterStyle));
             else {
-                laterBoxStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laternormal) ? ((UnityEngine.Texture2D)this.laternormal) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laternormal, typeof(UnityEngine.Texture2D))));
+                laterBoxStyle.normal.background = (UnityEngine.Texture2D)this.laternormal;
                 UnityEngine.GUI.Box((rect), string.Empty, (laterBoxStyle));
             }
         } else if (!this.isAIPlaying) {
@@ -337,25 +337,25 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         rect = (new UnityEngine.Rect(10, 30, 50, 50));
         if (this.isShowGUIMovie) {
             for (; i < bonusArray.length; i++) {
-                iconStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
+                iconStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
                 UnityEngine.GUI.Box((rect), string.Empty, (iconStyle));
-                rect = (new UnityEngine.Rect(10, (float)(rect.y + 60), 50, 50));
+                rect = new UnityEngine.Rect(10, rect.y + 60, 50, 50);
             }
         } else if (!this.isAIPlaying) {
             for (; i < bonusArray.length; i++) {
-                iconStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
-                iconStyle.hover.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
+                iconStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
+                iconStyle.hover.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
                 // A click uses the bonus at once and removes it. The next warning is then pushed
                 // out to 60 seconds, and the icon's flight starts from its slot: y = 200 + 60·i,
                 // matching the hover bands.
                 if (UnityEngine.GUI.Button((rect), string.Empty, (iconStyle))) {
-                    this.bonusChosen = ((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]));
-                    this.UseBonus(((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])));
+                    this.bonusChosen = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]);
+                    this.UseBonus(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]));
                     bonusArray.RemoveAt(i);
                     this.isShowGUIMovie = true;
                     this.hintTime = 60;
                     shockTime = 0;
-                    this.movieStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)this.bonusChosen)]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)this.bonusChosen)]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)this.bonusChosen)], typeof(UnityEngine.Texture2D))));
+                    this.movieStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[this.bonusChosen];
                     this.originalRect = new UnityEngine.Rect(650, 360, 50, 50);
                     if (i == 0) this.originalRect.y = 200;
                     else if (i == 1) this.originalRect.y = 260;
@@ -364,36 +364,36 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
                     else if (i == 4) this.originalRect.y = 440;
                     this.originalY = this.originalRect.y;
                 }
-                rect = (new UnityEngine.Rect(10, (float)(rect.y + 60), 50, 50));
+                rect = new UnityEngine.Rect(10, rect.y + 60, 50, 50);
             }
         } else {
             if (this.showAIBonuses) {
-                laterBoxStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laternormal) ? ((UnityEngine.Texture2D)this.laternormal) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laternormal, typeof(UnityEngine.Texture2D))));
+                laterBoxStyle.normal.background = (UnityEngine.Texture2D)this.laternormal;
                 rect = (new UnityEngine.Rect(5, 330, 60, 30));
                 UnityEngine.GUI.Box((rect), string.Empty, (laterBoxStyle));
                 rect = (new UnityEngine.Rect(10, 30, 50, 50));
                 for (; i < bonusArray.length; i++) {
-                    iconStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
+                    iconStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
                     UnityEngine.GUI.Box((rect), string.Empty, (iconStyle));
-                    rect = (new UnityEngine.Rect(10, (float)(rect.y + 60), 50, 50));
+                    rect = new UnityEngine.Rect(10, rect.y + 60, 50, 50);
                 }
             }
             if (this.showAIBonusesChosen) {
                 // Index 6 stands for the "later" choice, so the computer's decision to skip is
                 // shown by lighting the "later" button.
-                if (this.theIndexAIChosen == 6) laterBoxStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laterhover) ? ((UnityEngine.Texture2D)this.laterhover) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laterhover, typeof(UnityEngine.Texture2D))));
-                else laterBoxStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.laternormal) ? ((UnityEngine.Texture2D)this.laternormal) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.laternormal, typeof(UnityEngine.Texture2D))));
+                if (this.theIndexAIChosen == 6) laterBoxStyle.normal.background = (UnityEngine.Texture2D)this.laterhover;
+                else laterBoxStyle.normal.background = (UnityEngine.Texture2D)this.laternormal;
                 rect = (new UnityEngine.Rect(5, 330, 60, 30));
                 UnityEngine.GUI.Box((rect), string.Empty, (laterBoxStyle));
                 rect = (new UnityEngine.Rect(10, 30, 50, 50));
                 for (; i < bonusArray.length; i++) {
                     if (i == this.theIndexAIChosen) {
-                        iconStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
+                        iconStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
                     } else {
-                        iconStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) ? ((UnityEngine.Texture2D)this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.bonusesIcons[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i]))], typeof(UnityEngine.Texture2D))));
+                        iconStyle.normal.background = (UnityEngine.Texture2D)this.bonusesIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[i])];
                     }
                     UnityEngine.GUI.Box((rect), string.Empty, (iconStyle));
-                    rect = (new UnityEngine.Rect(10, (float)(rect.y + 60), 50, 50));
+                    rect = new UnityEngine.Rect(10, rect.y + 60, 50, 50);
                 }
             }
         }
@@ -401,12 +401,12 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
         // The second player's name and photo are drawn only during the bad phase.
         if (!this.goodBonus) {
             UnityEngine.GUIStyle photoStyle = new UnityEngine.GUIStyle();
-            photoStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.framePhoto) ? ((UnityEngine.Texture2D)this.framePhoto) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.framePhoto, typeof(UnityEngine.Texture2D))));
+            photoStyle.normal.background = (UnityEngine.Texture2D)this.framePhoto;
             rect = (new UnityEngine.Rect(700, 60, 90, 100));
             UnityEngine.GUI.BeginGroup((rect), string.Empty, (photoStyle));
             rect = (new UnityEngine.Rect(0, 0, 90, 29));
             UnityEngine.GUI.Label((rect), Game.player2Name, (this.textStyle));
-            photoStyle.normal.background = (typeof(UnityEngine.Texture2D).Equals(null) || typeof(UnityEngine.Texture2D).IsInstanceOfType(this.pictures[((int)Game.player2Photo)]) ? ((UnityEngine.Texture2D)this.pictures[((int)Game.player2Photo)]) : ((UnityEngine.Texture2D)Boo.Lang.Runtime.RuntimeServices.Coerce(this.pictures[((int)Game.player2Photo)], typeof(UnityEngine.Texture2D))));
+            photoStyle.normal.background = (UnityEngine.Texture2D)this.pictures[Game.player2Photo];
             rect = (new UnityEngine.Rect(4.2f, 35, 86.4f, 59.5f));
             UnityEngine.GUI.Box((rect), string.Empty, (photoStyle));
             UnityEngine.GUI.EndGroup();
@@ -435,7 +435,7 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
             // bad.
             if (this.goodBonus) nameStyle.normal.textColor = new UnityEngine.Color(0.7f, 0.87f, 0.415f);
             else nameStyle.normal.textColor = new UnityEngine.Color(0.945f, 0.5f, 0.674f);
-            UnityEngine.GUI.Box(this.bonusNameRect, Illuminates.bonusNames[((int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[this.bonusNameIndex]))], nameStyle);
+            UnityEngine.GUI.Box(this.bonusNameRect, Illuminates.bonusNames[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(bonusArray[this.bonusNameIndex])], nameStyle);
         }
     }
 
@@ -467,10 +467,10 @@ public class Player2Bonuses : UnityEngine.MonoBehaviour {
     /// that answer the opponent's current bad type, and falls back to a random slot.
     /// </summary>
     public int AIChooseGoodBonus() {
-        int index = ((int)6);
-        int j = ((int)0);
-        int eliminatedNum = ((int)0);
-        for (; j < ((int)10); j++) {
+        int index = 6;
+        int j = 0;
+        int eliminatedNum = 0;
+        for (; j < 10; j++) {
             if (!this.boolArray[j]) eliminatedNum++;
         }
         if (eliminatedNum < 7) return index;
