@@ -42,7 +42,6 @@ public class AIScript : MonoBehaviour
 
 	public float AIPosition()
 	{
-		AIScript self = this;
 		float position = 0f;
 		float sign = default(float);
 		int freeCount = 0;
@@ -50,19 +49,18 @@ public class AIScript : MonoBehaviour
 		Vector3 origin = default(Vector3);
 		// This counts the standing pins among the first ten slots, so boolArray needs at least ten
 		// entries.
-		for (int i = 0; i < 10; i = checked(i + 1))
+		for (int i = 0; i < 10; i = i + 1)
 		{
-			bool[] usedFlags = boolArray;
-			if (!usedFlags[RuntimeServices.NormalizeArrayIndex(usedFlags, i)])
+			if (!boolArray[RuntimeServices.NormalizeArrayIndex(boolArray, i)])
 			{
-				freeCount = checked(freeCount + 1);
+				freeCount = freeCount + 1;
 			}
 		}
 		// An active obstacle overrides every other rule and keeps the launch within plus or minus
 		// 0.2. vecDirection is left as it was, so AIAngle adds no aim correction from this call.
 		if (isObstacleUsed)
 		{
-			position = UnityEngine.Random.Range(0.2f * (float)-1, 0.2f);
+			position = UnityEngine.Random.Range(-0.2f, 0.2f);
 			return position;
 		}
 		if (freeCount == 10)
@@ -85,7 +83,7 @@ public class AIScript : MonoBehaviour
 			{
 				// Only the sign of this value is used, to pick a side. The magnitude comes from
 				// the next line, so the result lies in 0.2 to 2 or -2 to -0.2.
-				sign = UnityEngine.Random.Range(1f * (float)-1, 1f);
+				sign = UnityEngine.Random.Range(-1f, 1f);
 				position = UnityEngine.Random.Range(0.2f, 2f);
 				if (sign < 0f)
 				{
@@ -104,22 +102,18 @@ public class AIScript : MonoBehaviour
 			// Only one pin is standing here, so this loop always stops on it.
 			while (singleIndex < 10)
 			{
-				bool[] singleFlags = boolArray;
-				if (!singleFlags[RuntimeServices.NormalizeArrayIndex(singleFlags, singleIndex)])
+				if (!boolArray[RuntimeServices.NormalizeArrayIndex(boolArray, singleIndex)])
 				{
 					break;
 				}
-				singleIndex = checked(singleIndex + 1);
+				singleIndex = singleIndex + 1;
 			}
 			if (bonusAmount > 0)
 			{
-				AIScript bonusSelf = this;
-				Vector3[] bonusPoints = vecArray;
-				position = bonusSelf.SetDirection(bonusPoints[RuntimeServices.NormalizeArrayIndex(bonusPoints, singleIndex)]);
+				position = SetDirection(vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, singleIndex)]);
 				return position;
 			}
-			Vector3[] singlePoints = vecArray;
-			position = singlePoints[RuntimeServices.NormalizeArrayIndex(singlePoints, singleIndex)].x;
+			position = vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, singleIndex)].x;
 			return position;
 		}
 		if (freeCount == 2)
@@ -127,43 +121,36 @@ public class AIScript : MonoBehaviour
 			int pairIndex = 0;
 			while (pairIndex < 10)
 			{
-				bool[] pairFlags = boolArray;
-				if (!pairFlags[RuntimeServices.NormalizeArrayIndex(pairFlags, pairIndex)])
+				if (!boolArray[RuntimeServices.NormalizeArrayIndex(boolArray, pairIndex)])
 				{
 					break;
 				}
-				pairIndex = checked(pairIndex + 1);
+				pairIndex = pairIndex + 1;
 			}
-			Vector3[] pairPoints = vecArray;
-			target = pairPoints[RuntimeServices.NormalizeArrayIndex(pairPoints, pairIndex)];
-			position = self.SetDirection(target);
+			target = vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, pairIndex)];
+			position = SetDirection(target);
 			return position;
 		}
 		// SearchTarget returns 0 when no standing pin scores above 0.
-		int targetIndex = self.SearchTarget();
-		Vector3[] targetPoints = vecArray;
-		target = targetPoints[RuntimeServices.NormalizeArrayIndex(targetPoints, targetIndex)];
-		self.FillLeftAndRight(targetIndex);
+		int targetIndex = SearchTarget();
+		target = vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, targetIndex)];
+		FillLeftAndRight(targetIndex);
 		if (iLeft == iRight)
 		{
-			AIScript evenSelf = this;
-			Vector3[] evenPoints = vecArray;
-			position = evenSelf.SetDirection(evenPoints[RuntimeServices.NormalizeArrayIndex(evenPoints, targetIndex)]);
+			position = SetDirection(vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, targetIndex)]);
 			return position;
 		}
 		if (iLeft > iRight)
 		{
-			Vector3[] leftPoints = vecArray;
 			// More pins stand on the left, so the launch is drawn from the target's x out to the
 			// right edge at 2.45.
-			position = UnityEngine.Random.Range(leftPoints[RuntimeServices.NormalizeArrayIndex(leftPoints, targetIndex)].x, 2.45f);
+			position = UnityEngine.Random.Range(vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, targetIndex)].x, 2.45f);
 			origin = new Vector3(position, target.y, -56f);
 			vecDirection = target - origin;
 			return position;
 		}
-		float lowerBound = 2.45f * (float)-1;
-		Vector3[] rightPoints = vecArray;
-		position = UnityEngine.Random.Range(lowerBound, rightPoints[RuntimeServices.NormalizeArrayIndex(rightPoints, targetIndex)].x);
+		float lowerBound = -2.45f;
+		position = UnityEngine.Random.Range(lowerBound, vecArray[RuntimeServices.NormalizeArrayIndex(vecArray, targetIndex)].x);
 		origin = new Vector3(position, target.y, -56f);
 		vecDirection = target - origin;
 		return position;
@@ -223,7 +210,7 @@ public class AIScript : MonoBehaviour
 		{
 			spread -= 0.2f;
 		}
-		result = UnityEngine.Random.Range(spread * (float)-1, spread);
+		result = UnityEngine.Random.Range(-spread, spread);
 		// Vector3.Angle has no sign. The cross product's y below decides which side the correction
 		// goes to.
 		float angle = Vector3.Angle(Vector3.forward, vecDirection);
@@ -247,9 +234,9 @@ public class AIScript : MonoBehaviour
 		{
 			result = 7.5f;
 		}
-		if (result < 7.5f * (float)-1)
+		if (result < -7.5f)
 		{
-			result = 7.5f * (float)-1;
+			result = -7.5f;
 		}
 		return result;
 	}
@@ -341,9 +328,9 @@ public class AIScript : MonoBehaviour
 		Vector3 origin = default(Vector3);
 		float distance = Mathf.Abs(target.x - bonus0fx);
 		position = ((!(bonus0fx < target.x)) ? (target.x + 2f * distance) : (target.x - 2f * distance));
-		if (position < 2.45f * (float)-1)
+		if (position < -2.45f)
 		{
-			position = 2.45f * (float)-1;
+			position = -2.45f;
 		}
 		if (position > 2.45f)
 		{
@@ -356,16 +343,14 @@ public class AIScript : MonoBehaviour
 
 	public int SearchTarget()
 	{
-		AIScript self = this;
 		int result = 0;
 		int bestScore = 0;
 		int score = 0;
-		for (int i = 0; i < 10; i = checked(i + 1))
+		for (int i = 0; i < 10; i = i + 1)
 		{
-			bool[] flags = boolArray;
-			if (!flags[RuntimeServices.NormalizeArrayIndex(flags, i)])
+			if (!boolArray[RuntimeServices.NormalizeArrayIndex(boolArray, i)])
 			{
-				score = self.SearchNode(i);
+				score = SearchNode(i);
 				// The strict comparison means ties keep the lowest index.
 				if (score > bestScore)
 				{
@@ -383,78 +368,77 @@ public class AIScript : MonoBehaviour
 	/// </summary>
 	public int SearchNode(int node)
 	{
-		AIScript self = this;
 		int count = 0;
 		if (node == 3)
 		{
 			if (!boolArray[6])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 			if (!boolArray[7])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 		}
 		else if (node == 4)
 		{
 			if (!boolArray[7])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 			if (!boolArray[8])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 		}
 		else if (node == 5)
 		{
 			if (!boolArray[8])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 			if (!boolArray[9])
 			{
-				count = checked(count + 1);
+				count = count + 1;
 			}
 		}
 		else if (node == 1)
 		{
 			if (!boolArray[3])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(3));
+				count = count + 1;
+				count = count + SearchNode(3);
 			}
 			if (!boolArray[4])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(4));
+				count = count + 1;
+				count = count + SearchNode(4);
 			}
 		}
 		else if (node == 2)
 		{
 			if (!boolArray[4])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(4));
+				count = count + 1;
+				count = count + SearchNode(4);
 			}
 			if (!boolArray[5])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(5));
+				count = count + 1;
+				count = count + SearchNode(5);
 			}
 		}
 		else if (node == 0)
 		{
 			if (!boolArray[1])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(1));
+				count = count + 1;
+				count = count + SearchNode(1);
 			}
 			if (!boolArray[2])
 			{
-				count = checked(count + 1);
-				count = checked(count + self.SearchNode(2));
+				count = count + 1;
+				count = count + SearchNode(2);
 			}
 		}
 		return count;
@@ -472,106 +456,106 @@ public class AIScript : MonoBehaviour
 		{
 			if (!boolArray[1])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[2])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 			if (!boolArray[3])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[5])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 			if (!boolArray[6])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[7])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[8])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 			if (!boolArray[9])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 		else if (node == 1)
 		{
 			if (!boolArray[3])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[4])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 			if (!boolArray[6])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[8])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 		else if (node == 2)
 		{
 			if (!boolArray[4])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[5])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 			if (!boolArray[7])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[9])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 		else if (node == 3)
 		{
 			if (!boolArray[6])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[7])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 		else if (node == 4)
 		{
 			if (!boolArray[7])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[8])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 		else if (node == 5)
 		{
 			if (!boolArray[8])
 			{
-				iRight = checked(iRight + 1);
+				iRight = iRight + 1;
 			}
 			if (!boolArray[9])
 			{
-				iLeft = checked(iLeft + 1);
+				iLeft = iLeft + 1;
 			}
 		}
 	}
