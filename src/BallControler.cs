@@ -9,7 +9,7 @@ public class BallControler : MonoBehaviour
 	/// Power meter value. FixedUpdate sweeps it between 0 and 5.5, and ShootBall clamps it to 5
 	/// before use.
 	/// </summary>
-	private float f = 0.0f;
+	private float powerLevel = 0.0f;
 	public int power = 16000;
 	public float buttonMoveSpeed = 2.0f;
 	public Texture imageRight; //幅
@@ -206,9 +206,9 @@ public class BallControler : MonoBehaviour
 			{
 				// Power rises from 0, so the AI shoots on the first upswing that reaches its
 				// target.
-				if(f >= AIShootPower)
+				if(powerLevel >= AIShootPower)
 				{
-					f = AIShootPower;
+					powerLevel = AIShootPower;
 					ShootBall();
 				}
 			}
@@ -256,19 +256,19 @@ public class BallControler : MonoBehaviour
                 {
                     // Power ping-pongs between 0 and 5.5, clamped at each end. At powFactor 1 that
                     // is 0.15 per physics step.
-                    f += 0.15f * powFactor;
-                    if (f >= 5.5f)
+                    powerLevel += 0.15f * powFactor;
+                    if (powerLevel >= 5.5f)
                     {
-                        f = 5.5f;
+                        powerLevel = 5.5f;
                         powerPlus = !powerPlus;
                     }
                 }
                 else
                 {
-                    f -= 0.15f * powFactor;
-                    if (f <= 0)
+                    powerLevel -= 0.15f * powFactor;
+                    if (powerLevel <= 0)
                     {
-                        f = 0;
+                        powerLevel = 0;
                         powerPlus = !powerPlus;
                     }
                 }
@@ -278,7 +278,7 @@ public class BallControler : MonoBehaviour
 	
 	//ボールのスピードをゼロにします
 	public void ResetForce(){
-		f = 0;
+		powerLevel = 0;
 		isMoving = false;
 		this.rigidbody.freezeRotation = true;
 		
@@ -318,17 +318,17 @@ public class BallControler : MonoBehaviour
 			fullPower.normal.background = (Texture2D)imagePowerFull;
 	    	GUI.BeginGroup(rect,string.Empty, emptyPower);
 			{
-				// The fill height is f/5.5 of 156 px, anchored at the bottom. The inner box is
+				// The fill height is powerLevel/5.5 of 156 px, anchored at the bottom. The inner box is
 				// shifted up by the same amount so the full texture stays fixed. Above 5 the meter
 				// is drawn completely full, matching the clamp in ShootBall.
-				if(f <= 5)
-					rect = new Rect(0.0f, (1 - f / 5.5f) * 156,100,f / 5.5f * 156);
+				if(powerLevel <= 5)
+					rect = new Rect(0.0f, (1 - powerLevel / 5.5f) * 156,100,powerLevel / 5.5f * 156);
 				else 
 					rect = new Rect(0.0f, 0.0f, 100, 156);
 				GUI.BeginGroup(rect);
 				{
-					if(f <= 5)
-						rect = new Rect(0.0f, (1 - f / 5.5f) * (-1) * 156,100, 156);
+					if(powerLevel <= 5)
+						rect = new Rect(0.0f, (1 - powerLevel / 5.5f) * (-1) * 156,100, 156);
 					else 
 					rect = new Rect(0.0f, 0.0f, 100, 156);
 					GUI.Box(rect, string.Empty, fullPower);
@@ -403,13 +403,13 @@ public class BallControler : MonoBehaviour
 		adjustingDirection = false;
 		adjustingPower = true;
 		powerPlus = true;
-		f = 0;
+		powerLevel = 0;
 	}
 	//当たりだ!
 	public void ShootBall(){
 		// Values from 5 up to 5.5 give the same shot, so the top of the sweep has some slack.
-		if(f > 5)
-			f = 5;
+		if(powerLevel > 5)
+			powerLevel = 5;
 			
 		adjustingPower = false;
 		this.rigidbody.freezeRotation = false;
@@ -417,8 +417,8 @@ public class BallControler : MonoBehaviour
 		this.rigidbody.useGravity = true;
 		
 		
-		// Force is power + f*2500. With f = 5 and power 16000, that is 28500 along the arrow.
-		Vector3 moveVector = arrow.forward * (power + f * 2500);
+		// Force is power + powerLevel*2500. With powerLevel = 5 and power 16000, that is 28500 along the arrow.
+		Vector3 moveVector = arrow.forward * (power + powerLevel * 2500);
 		this.rigidbody.AddForce(moveVector);
 		isMoving = true;
 		isBallHidden = false;
