@@ -82,27 +82,23 @@ public class CameraFollow : MonoBehaviour
 				// the camera never moves behind its starting point.
 				if (!(target.position.z < iz + distance))
 				{
-					float x = target.position.x;
 					Vector3 position = transform.position;
-					position.x = x;
+					position.x = target.position.x;
 					transform.position = position;
-					float z = target.position.z - distance;
 					Vector3 position2 = transform.position;
-					position2.z = z;
+					position2.z = target.position.z - distance;
 					transform.position = position2;
 				}
 			}
 		}
 		else
 		{
-			float x2 = target.position.x;
 			Vector3 position3 = transform.position;
-			position3.x = x2;
+			position3.x = target.position.x;
 			transform.position = position3;
 			// Before the throw, keeps the camera 4 units behind the ball.
-			float z2 = target.position.z - 4;
 			Vector3 position4 = transform.position;
-			position4.z = z2;
+			position4.z = target.position.z - 4;
 			transform.position = position4;
 		}
 	}
@@ -119,7 +115,7 @@ public class CameraFollow : MonoBehaviour
 			DisableMotionBlur();
 		}
 		// Jumps to z 39 first, so FixedUpdate then glides back from there.
-		transform.position = new Vector3(ix, iy, (float)39);
+		transform.position = new Vector3(ix, iy, 39);
 		movingBack = true;
 		IsBallMoving = false;
 		showSpecialEffect = false;
@@ -161,8 +157,8 @@ public class CameraFollow : MonoBehaviour
 		style = new GUIStyle();
 		if (showSpecialEffect)
 		{
-			style.normal.background = ((Texture2D)specialEffect[RuntimeServices.NormalizeArrayIndex(specialEffect, specialIndex)]);
-			GUI.Box(new Rect((float)225, (float)270, (float)350, (float)61), string.Empty, style);
+			style.normal.background = (Texture2D)specialEffect[RuntimeServices.NormalizeArrayIndex(specialEffect, specialIndex)];
+			GUI.Box(new Rect(225, 270, 350, 61), string.Empty, style);
 		}
 	}
 	
